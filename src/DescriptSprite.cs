@@ -1,0 +1,10 @@
+using System;
+
+[System.Serializable]
+public enum DescriptSprite
+{
+	/// <summary>
+	/// Only member, value 0. Further entries must go after it.
+	/// </summary>
+	FLASHBANG,
+}

@@ -1,0 +1,9 @@
+using System;
+
+[System.Serializable()]
+public class GiftDataBBS{
+	public string VIPID;
+	public string @text;
+	public int @event;
+	public int gold;
+}
