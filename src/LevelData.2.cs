@@ -4,12 +4,7 @@ using System;
 
 public partial class LevelData : MonoBehaviour {
 
-	[System.NonSerialized]
-	public static int ITEM_LARGE_TEXTURE;
-	
 	//SKILL CONST 
-	[System.NonSerialized]
-	public static int SKILL_VALUE1;
 	
 	//kind_idx : 0 - move target 1 - static target 2 - barrel 3 - bottle
 	public static int getTargetWaveDataStart(int[] _data , int _kind_idx) {

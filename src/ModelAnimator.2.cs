@@ -38,23 +38,6 @@ public class NeedCloseData
 
 
 [Serializable]
-public class MyAnimatorState
-{
-	public string name;
-	public int layer;
-	/// <summary>
-	/// Held as float despite the name.
-	/// </summary>
-	public float cnt;
-	public MyAnimatorState(string _name,int _layer)
-	{
-		name = _name;
-		layer = _layer;
-		cnt = 0;
-	}
-}
-
-[Serializable]
 public class MyAnimatorListSets
 {
 	public MyAnimatorListSet[] animatorData;

@@ -2,19 +2,6 @@ using UnityEngine;
 using UnityScript.Lang;
 
 [System.Serializable]
-public class MyAnimatorListSet
-{
-	public string name = string.Empty;           // ブール値名になる
-	public int layer = 0;                            //  レイアー配置
-	public bool oneTime = true;          //  1Shotアニメーションの指定
-	public bool interrupt = false;      //  割込みを許可
-	public string[] stateName;                   //  ステート名
-	public string[] interName;                   //  割込み許可するブール値名、托すでて、0で割り込み許可しない
-	public string[] interParamName;     //   再生中にTrueになるブール値
-}
-
-
-[System.Serializable]
 public class MyAnimatorState
 {
 	public string name;

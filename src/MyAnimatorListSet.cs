@@ -5,13 +5,13 @@ using UnityEngine;
 public class MyAnimatorListSet
 {
 
-    public string name;
-    public int layer;
-    public bool interrupt;
-    public bool oneTime;
-    public string[] interParamName = new string[1];
-    public string[] interName = new string[1];
-    public string[] stateName = new string[1];
+	public string name = string.Empty;           // ブール値名になる
+	public int layer = 0;                            //  レイアー配置
+	public bool oneTime = true;          //  1Shotアニメーションの指定
+	public bool interrupt = false;      //  割込みを許可
+	public string[] stateName;                   //  ステート名
+	public string[] interName;                   //  割込み許可するブール値名、托すでて、0で割り込み許可しない
+	public string[] interParamName;     //   再生中にTrueになるブール値
 
     public MyAnimatorListSet(string _name, int _layer, bool _interrupt, bool _oneTime, string[] _interParamName, string[] _intName, string[] _stateName)
     {
