@@ -66,6 +66,9 @@ public class AI_Base : MonoBehaviour {
 		isflashable = true;
 		flashedTimeMin = (int)defaultValue;
 		dynamicSpeed = 1.0f;
+		// Empty until setWayPoint fills it, so Find and FindNext on an AI placed in the scene
+		// (the VIP) find nothing instead of failing.
+		waypointGroup = new UnityScript.Lang.Array();
 	}
 	
     // Use this for initialization
@@ -166,6 +169,9 @@ public class AI_Base : MonoBehaviour {
     /// </summary>
     public virtual void Update()
 	{
+		// The per-frame state machine is in each family base (AI_ENEMY_BASE, AI_HOSTAGE_BASE,
+		// AI_HELICOPTER_BASE, AI_CIVILIAN_BASE, AI_ANIMAL): each keeps its own ai_status and
+		// STATUS_* numbering, calls this first and then runs the handler of the current state.
 		if(isPaused)
 		{
 		}
@@ -1265,4 +1271,318 @@ public class AI_Base : MonoBehaviour {
 
     public virtual void Main()
     { }
+
+	// ------------------------------------------------------------------
+	// Members that the AI families override. The state handlers do_* are run once per frame
+	// by the family base's Update while their state is current; here they do nothing.
+	// ------------------------------------------------------------------
+
+	public virtual void Awake()
+	{
+	}
+
+	public virtual void OnDestroy()
+	{
+	}
+
+	public virtual void doStart()
+	{
+	}
+
+	public virtual void do_INIT()
+	{
+	}
+
+	public virtual void do_ENTER()
+	{
+	}
+
+	public virtual void do_FORWARD()
+	{
+	}
+
+	public virtual void do_IDLE()
+	{
+	}
+
+	public virtual void do_AWAKE()
+	{
+	}
+
+	public virtual void do_WAIT_ATTACK()
+	{
+	}
+
+	public virtual void do_SELECT_TARGET()
+	{
+	}
+
+	public virtual void do_SELECT_POSTURE()
+	{
+	}
+
+	public virtual void do_ATTACK()
+	{
+	}
+
+	public virtual void do_DODGE()
+	{
+	}
+
+	public virtual void do_SHIFT_DEFENCE()
+	{
+	}
+
+	public virtual void do_SUPPLY()
+	{
+	}
+
+	public virtual void do_RELOAD()
+	{
+	}
+
+	public virtual void do_WITHDRAW()
+	{
+	}
+
+	public virtual void do_RUNAWAY()
+	{
+	}
+
+	public virtual void do_FLASH()
+	{
+	}
+
+	public virtual void do_INTERRUPT()
+	{
+	}
+
+	public virtual void do_HELP()
+	{
+	}
+
+	public virtual void do_HIT()
+	{
+	}
+
+	public virtual void do_AFRAID()
+	{
+	}
+
+	public virtual void do_THANKS()
+	{
+	}
+
+	/// <summary>
+	/// Runs each frame after do_DEAD has started a dying move, and removes the AI when the move
+	/// ends; the plain AI has no path, so that is at once.
+	/// </summary>
+	public virtual void do_DIE()
+	{
+		if(doMove())
+		{
+			do_Destroy();
+		}
+	}
+
+	/// <summary>
+	/// Removes this AI component, as do_DEAD does; the game object is left to ModelHP.
+	/// </summary>
+	public virtual void do_Destroy()
+	{
+		Destroy(this);
+	}
+
+	/// <summary>
+	/// Chooses the next step after an attack round (reload, dodge, withdraw...).
+	/// </summary>
+	public virtual void goNext()
+	{
+	}
+
+	public virtual void checkStatus()
+	{
+	}
+
+	public virtual void setPosture()
+	{
+	}
+
+	public virtual void resetActionData()
+	{
+	}
+
+	public virtual void resetALL()
+	{
+		resetActionData();
+	}
+
+	public virtual void resetAIMode()
+	{
+	}
+
+	public virtual void resetAttackMode()
+	{
+	}
+
+	/// <summary>
+	/// Places the AI on its current waypoint.
+	/// </summary>
+	public virtual void setPosition()
+	{
+		if(curWayPoint)
+		{
+			transform.position = curWayPoint.transform.position;
+		}
+	}
+
+	public virtual void resetPosition()
+	{
+		setPosition();
+	}
+
+	/// <summary>
+	/// Called by GameControl.doNPCWithdraw on every enemy and helicopter to send it off.
+	/// </summary>
+	public virtual void setWITHDRAW()
+	{
+	}
+
+	public virtual void setWithdraw()
+	{
+		setWithdrawStatus();
+	}
+
+	public virtual void setWithdrawStatus()
+	{
+	}
+
+	public virtual void setRunaway()
+	{
+	}
+
+	public virtual void stopAFRAID()
+	{
+	}
+
+	public virtual void setTargetStatus(int _targetedStatus)
+	{
+	}
+
+	public virtual int getTargetStatus()
+	{
+		// 0 is AI_HOSTAGE_BASE.TARGET_UNAVAILABLE: only hostages can be targeted.
+		return 0;
+	}
+
+	/// <summary>
+	/// Distance left to escort (the VIP); others have none.
+	/// </summary>
+	public virtual int getLeftDistance()
+	{
+		return 0;
+	}
+
+	// Partners of the kidnapper and motorcycle groups, linked by GameControl.generateNpcCheck.
+	public virtual void setHostage(AI_HOSTAGE_KIDNAPPED _hostageAI)
+	{
+	}
+
+	public virtual void setHostageDead()
+	{
+	}
+
+	public virtual void setKidnapper(AI_KIDNAPPER_LIFT _kidnapperAI)
+	{
+	}
+
+	public virtual void setKidnapperDead()
+	{
+	}
+
+	public virtual void saveKidnappedPos()
+	{
+	}
+
+	public virtual void setKidnappedPos()
+	{
+	}
+
+	public virtual void setMotorcycle(AI_MOTORCYCLE _motorcycleAI)
+	{
+	}
+
+	public virtual void setRider(AI_MOTOR_RIDER _riderAI)
+	{
+	}
+
+	public virtual void setRiderDead()
+	{
+	}
+
+	public virtual void setGunner(AI_MOTOR_GUNNER _gunnerAI)
+	{
+	}
+
+	public virtual void setGunnerDead()
+	{
+	}
+
+	/// <summary>
+	/// Moves straight to the target waypoint at speed units per second (a lift ride up); true on
+	/// arrival.
+	/// </summary>
+	public virtual bool GetUpMove(float speed)
+	{
+		Vector3 toTarget = target_waypointPosition - transform.position;
+		float step = speed * Time.deltaTime;
+		if(toTarget.magnitude <= step)
+		{
+			transform.position = target_waypointPosition;
+			return true;
+		}
+		transform.position = transform.position + toTarget.normalized * step;
+		return false;
+	}
+
+	/// <summary>
+	/// The lift ride down: the same straight move to the target waypoint.
+	/// </summary>
+	public virtual bool GetDownMove(float speed)
+	{
+		return GetUpMove(speed);
+	}
+
+	/// <summary>
+	/// Flying move: straight to the waypoint in 3D without gravity; true on arrival.
+	/// </summary>
+	public virtual bool doFlyMove(float speed)
+	{
+		return do3DMove(speed);
+	}
+
+	/// <summary>
+	/// Follows the AI's own animated path; true once the path has ended. The plain AI has no
+	/// path, so it has always arrived.
+	/// </summary>
+	public virtual bool doMove()
+	{
+		return true;
+	}
+
+	/// <summary>
+	/// Finds the path dummy under path; the plain AI has none.
+	/// </summary>
+	public virtual Transform FindDummy(Transform path)
+	{
+		return null;
+	}
+
+	public virtual void checkPathArea()
+	{
+	}
+
+	public virtual void setPathData(AI_HELICOPTER_BASE.PathType pathType, string clipName, float speed)
+	{
+	}
 }

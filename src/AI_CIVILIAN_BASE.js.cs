@@ -85,11 +85,11 @@ public class AI_CIVILIAN_BASE : AI_Base
 		}
 	}
 
-	public virtual void do_INIT()
+	public override void do_INIT()
 	{
 	}
 
-	public virtual void do_FORWARD()
+	public override void do_FORWARD()
 	{
 	}
 
@@ -97,7 +97,7 @@ public class AI_CIVILIAN_BASE : AI_Base
 	{
 	}
 
-	public virtual void do_WITHDRAW()
+	public override void do_WITHDRAW()
 	{
 	}
 
@@ -105,7 +105,7 @@ public class AI_CIVILIAN_BASE : AI_Base
 	/// Reached the end of the escape route: the civilian leaves the match without counting as a
 	/// kill.
 	/// </summary>
-	public virtual void do_RUNAWAY()
+	public override void do_RUNAWAY()
 	{
 		gameControl.eraseNpc(gameObject);
 		if ((bool)hpScript.deadObject)
@@ -115,19 +115,19 @@ public class AI_CIVILIAN_BASE : AI_Base
 		UnityEngine.Object.Destroy(gameObject);
 	}
 
-	public virtual void do_FLASH()
+	public override void do_FLASH()
 	{
 	}
 
 	/// <summary>
 	/// The duration argument is ignored; a flash always triggers one immediate withdrawal.
 	/// </summary>
-	public virtual void setFlashTime(float time)
+	public override void setFlashTime(float time)
 	{
 		isFlashed = true;
 	}
 
-	public virtual void updateFlashStatus()
+	public override void updateFlashStatus()
 	{
 		isFlashed = false;
 		// Already-withdrawing civilians keep their current waypoint instead of restarting the

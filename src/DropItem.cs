@@ -3,6 +3,10 @@ using System;
 [System.Serializable]
 public enum DropItem
 {
+	/// <summary>
+	/// No item: what ItemHandler.setHit returns after the first pickup.
+	/// </summary>
+	Unknow = -1,
 	Medic,
     Ammo,
     Grenade,

@@ -100,7 +100,7 @@ public class GameControl : GameControlBase
     protected bool isLastGunEnemy = false;						// 是否最後由槍械殺死
 
     // 特效類
-    private Effect_Level effectLevel = Effect_Level.noUse;		// 紀錄特效等級
+    private Effect_Level effectLevel = Effect_Level.None;		// 紀錄特效等級
 
     // 設定場景上的元件座標
     public float NpcToPlayerOffset = 1f;

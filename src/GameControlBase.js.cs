@@ -11,23 +11,23 @@ public class GameControlBase : MonoBehaviour
 {
 	protected bool isPause;
 
-	protected static int GAME_STATUS_LOAD = 0;
+	protected const int GAME_STATUS_LOAD = 0;
 
-	protected static int GAME_STATUS_SHOW_MISSION_TIPS = 1;
+	protected const int GAME_STATUS_SHOW_MISSION_TIPS = 1;
 
-	protected static int GAME_STATUS_INIT = 2;
+	protected const int GAME_STATUS_INIT = 2;
 
-	protected static int GAME_STATUS_RUN = 3;
+	protected const int GAME_STATUS_RUN = 3;
 
-	protected static int GAME_STATUS_GAMEOVER = 4;
+	protected const int GAME_STATUS_GAMEOVER = 4;
 
-	protected static int GAME_STATUS_RESULT = 5;
+	protected const int GAME_STATUS_RESULT = 5;
 
-	protected static int GAME_STATUS_PAUSE = 6;
+	protected const int GAME_STATUS_PAUSE = 6;
 
-	protected static int GAME_STATUS_LOAD_DEAD = 7;
+	protected const int GAME_STATUS_LOAD_DEAD = 7;
 
-	protected static int GAME_STATUS_SLOWMOTION = 8;
+	protected const int GAME_STATUS_SLOWMOTION = 8;
 
 	[HideInInspector]
 	public int teachingStep = 19;
@@ -478,6 +478,356 @@ public class GameControlBase : MonoBehaviour
 				showPauseMenu(true);
 			}
 		}
+	}
+
+	// ---- Hooks that GameControl and TrainingGameControl fill in ----
+
+	/// <summary>
+	/// The part of the frame that both controllers share: the exit key opens the pause menu, and a
+	/// delayed pause is lifted on the next frame. The subclasses run their game status after it.
+	/// </summary>
+	public virtual void Update()
+	{
+		if (Paladin.Util.Utility.onExitDown_check())
+		{
+			if (!isPause)
+			{
+				showPauseMenu(true);
+			}
+		}
+		else if (isDelayPause)
+		{
+			isDelayPause = false;
+			setPause(false);
+		}
+	}
+
+	/// <summary>
+	/// Leaving the scene gives back the normal time scale.
+	/// </summary>
+	public virtual void OnDestroy()
+	{
+		reset();
+	}
+
+	public virtual void initData()
+	{
+	}
+
+	public virtual void InitWaves()
+	{
+	}
+
+	public virtual void setNextWave()
+	{
+		setNextWave(false);
+	}
+
+	public virtual void setNextWave(bool setHostage)
+	{
+	}
+
+	public virtual bool checkWaveInterval(bool setHostage)
+	{
+		return true;
+	}
+
+	public virtual void doGameStart()
+	{
+		gameStatus = GAME_STATUS_RUN;
+	}
+
+	/// <summary>
+	/// Without an end-of-game slow motion the game ends at once.
+	/// </summary>
+	public virtual void doGameOver()
+	{
+		setGameOver(false);
+	}
+
+	public virtual void doVIP_GameStop()
+	{
+	}
+
+	public virtual void doVIP_GameOver(bool isDead)
+	{
+	}
+
+	public virtual void killNpc(GameObject gameObject, bool updateKill, bool isGunShot)
+	{
+		killNpc(gameObject, updateKill, isGunShot, false, false, false);
+	}
+
+	public virtual void killNpc(GameObject gameObject, bool updateKill, bool isGunShot, bool isHeadShot)
+	{
+		killNpc(gameObject, updateKill, isGunShot, isHeadShot, false, false);
+	}
+
+	public virtual void killNpc(GameObject gameObject, bool updateKill, bool isGunShot, bool isHeadShot, bool isFlashed)
+	{
+		killNpc(gameObject, updateKill, isGunShot, isHeadShot, isFlashed, false);
+	}
+
+	public virtual void updateKill(GameObject gameObject, bool updateKill, bool isGunShot, bool isHeadShot, bool isFlashed, bool isMGL)
+	{
+	}
+
+	public virtual void eraseNpc(GameObject gameObject)
+	{
+	}
+
+	public virtual void updateLeft()
+	{
+		updateLeft(false);
+	}
+
+	public virtual void updateLeft(bool setHostage)
+	{
+	}
+
+	public virtual void updateGUI()
+	{
+	}
+
+	public virtual void updateheadShot()
+	{
+		playerInfo.updateheadShot();
+	}
+
+	public virtual void updateMeat(int npcIdx)
+	{
+	}
+
+	public virtual void updateHostageSave()
+	{
+	}
+
+	public virtual void updateHostageKill()
+	{
+	}
+
+	public virtual void updateCivilianKill()
+	{
+	}
+
+	public virtual void updateHostage(bool add, AI_HOSTAGE_BASE Hostage)
+	{
+	}
+
+	public virtual AI_HOSTAGE_BASE getHostage(int index)
+	{
+		return null;
+	}
+
+	/// <summary>
+	/// -1: no hostage to attack.
+	/// </summary>
+	public virtual int hasAttackableHostage()
+	{
+		return -1;
+	}
+
+	public virtual bool isHostageAttackable(GameObject hostageGO)
+	{
+		return false;
+	}
+
+	public virtual int getHostageCount(UnityScript.Lang.Array tempArrayID, bool setHostage)
+	{
+		return 0;
+	}
+
+	public virtual int getHostageIndex(UnityScript.Lang.Array tempArrayID, int index, bool setHostage)
+	{
+		return 0;
+	}
+
+	public virtual void generateItem(GameObject gameObject)
+	{
+	}
+
+	public virtual void generateMoneyItem(GameObject gameObject, int money)
+	{
+	}
+
+	public virtual void hitAllItem()
+	{
+	}
+
+	public virtual int[] getLevelData()
+	{
+		return null;
+	}
+
+	public virtual int getTotalNPCCount()
+	{
+		return 0;
+	}
+
+	public virtual float GetNpcToPlayerOffset()
+	{
+		return 0;
+	}
+
+	/// <summary>
+	/// -1: no waypoint for this npc.
+	/// </summary>
+	public virtual int setNpcPoint(int npcIdx)
+	{
+		return -1;
+	}
+
+	public virtual int checkPoint(int[] tempArray2)
+	{
+		return -1;
+	}
+
+	public virtual void setNpctoWave(int NpcIdx, int NpcCount)
+	{
+	}
+
+	public virtual void setNpctoWave(int NpcIdx)
+	{
+	}
+
+	public virtual bool chectWaveLimit(int waveID, int newNpcIdx)
+	{
+		return false;
+	}
+
+	public virtual void checkNpcWeight()
+	{
+	}
+
+	public virtual bool checkModelLimit(int waveID, int newNpcIdx)
+	{
+		return false;
+	}
+
+	public virtual int getModelCount(int waveID)
+	{
+		return 0;
+	}
+
+	public virtual void checkSpecialModelLimit()
+	{
+	}
+
+	public virtual bool checkSpecialNpc(int AIType)
+	{
+		return false;
+	}
+
+	public virtual void setMotorcycletoWave(int NpcIdx, int NpcCount)
+	{
+	}
+
+	public virtual void setMotorcycletoWave(int NpcIdx)
+	{
+	}
+
+	public virtual void setKidnappertoWave(int NpcIdx, int NpcCount)
+	{
+	}
+
+	public virtual void setKidnappertoWave(int NpcIdx)
+	{
+	}
+
+	public virtual void setHostagetoWave(int NpcIdx, int NpcCount)
+	{
+	}
+
+	public virtual void setHostagetoWave(int NpcIdx)
+	{
+	}
+
+	public virtual void setHelicopterBosstoWave(int NpcIdx)
+	{
+	}
+
+	public virtual int[] resetNpctoWave(int[] NpcArray, int swapIdx, int start)
+	{
+		return NpcArray;
+	}
+
+	public virtual void addUpWaveGameObject(GameObject _go)
+	{
+	}
+
+	public virtual void prepareGenerateAllNpc()
+	{
+	}
+
+	public virtual GameObject preGenerateNpc(int index, bool setHostage)
+	{
+		return null;
+	}
+
+	public virtual void generateNpcCheck(bool setHostage)
+	{
+	}
+
+	public virtual int generateNpc(bool setHostage, int _pointIdx, UnityScript.Lang.Array tempArray)
+	{
+		return generateNpc(setHostage, _pointIdx, tempArray, false);
+	}
+
+	/// <summary>
+	/// Returns the waypoint used; below 0 when nothing was generated.
+	/// </summary>
+	public virtual int generateNpc(bool setHostage, int _pointIdx, UnityScript.Lang.Array tempArray, bool getHPScript)
+	{
+		return -1;
+	}
+
+	public virtual int setNpcAI(GameObject model_go, UnityScript.Lang.Array npcData, int _pointIdx)
+	{
+		return -1;
+	}
+
+	public virtual void addHitPointDummy(GameObject _go, string model_name)
+	{
+	}
+
+	public virtual void setStageHitPoint(bool y_n)
+	{
+	}
+
+	public virtual void applyStageHitPoint()
+	{
+	}
+
+	public virtual void setPlayerWalk()
+	{
+	}
+
+	public virtual void setPlayerStop()
+	{
+	}
+
+	public virtual void setModeTrainingKind(int _kind)
+	{
+	}
+
+	public virtual void setTrainingRandomKind()
+	{
+	}
+
+	public virtual void setTrainingKind0()
+	{
+	}
+
+	public virtual void setTrainingKind1()
+	{
+	}
+
+	public virtual void setTrainingKind2()
+	{
+	}
+
+	public virtual void setTrainingKind3()
+	{
 	}
 
 	public virtual void Main()

@@ -312,7 +312,7 @@ using UnityScript.Lang;
 		/// Uses the same cached flash as gunFire, but restarts every child particle system on each
 		/// shot instead of rotating it.
 		/// </summary>
-		public virtual void gunFireParticle(){
+		public override void gunFireParticle(){
 			if(dynamicGunFire == null)
 			{
 				if(moduleLv[(int)ModuleKind.Muffier]>0)

@@ -127,6 +127,27 @@ public class ModelWeaponBase : MonoBehaviour
 
 	}
 	/// <summary>
+	/// Muzzle effect of a shot; a weapon without one shows nothing.
+	/// </summary>
+	public virtual void gunFireParticle()
+	{
+	}
+	/// <summary>
+	/// Launches grenade_out_obj from dynamic_obj at weapons_target and returns the launched
+	/// object; a weapon without a projectile launches nothing and returns null.
+	/// </summary>
+	public virtual GameObject addITweenGrenadeObject(GameObject dynamic_obj, GameObject grenade_out_obj, Transform weapons_target)
+	{
+		return null;
+	}
+	/// <summary>
+	/// Throws grenade_out_obj from dynamic_obj toward target_pos; a weapon without a projectile
+	/// throws nothing.
+	/// </summary>
+	public virtual void throwGenerateStuff(GameObject dynamic_obj, GameObject grenade_out_obj, Vector3 target_pos, bool is_rocket)
+	{
+	}
+	/// <summary>
 	/// With no fire clips, nothing plays and no error is raised.
 	/// </summary>
 	public virtual void PlayFireSound()

@@ -163,6 +163,14 @@ public class EffectAmountManager : MonoBehaviour
 		}
 	}
 	
+	/// <summary>
+	/// The effect kind stands for its slot index.
+	/// </summary>
+	public static GameObject addObject ( EFFECTKIND _kind , GameObject _go , Vector3 _pos , Quaternion _quaterion )
+	{
+		return addObject((int)_kind, _go, _pos, _quaterion);
+	}
+
 	public static   GameObject addObject ( int _idx , GameObject _go , Vector3  _pos , Quaternion _quaterion   )
 	{
 		GameObject _obj = null;

@@ -838,7 +838,7 @@ public class WeaponsManager : global::UnityEngine.MonoBehaviour
             {
                 // An NpcModel root without ModelHP is silently ignored; any other target without
                 // ModelHP is logged and carries on.
-                if (((object)hit.transform.root).name == "NpcModel")
+                if (hit.transform.root.name == "NpcModel")
                 {
                     return get_return;
                 }
@@ -1185,7 +1185,7 @@ public class WeaponsManager : global::UnityEngine.MonoBehaviour
             bool hit_npc = (game_object_layer == global::UnityEngine.LayerMask.NameToLayer("Hostage") || game_object_layer == global::UnityEngine.LayerMask.NameToLayer("Hostage")) || game_object_layer == global::UnityEngine.LayerMask.NameToLayer("RangeTarget");
             // get_return[2] counts kills, raised only when applyDamage returns true on a non-NPC
             // target.
-            if (hp.applyDamage(total_damage, !hit_npc, is_head_shot ? HurtKind.HEAD : HurtKind.BODY, hit_fly_pow, 0.5f, hit.point, should_ragdoll) && !hit_npc)
+            if (hp.applyDamage(total_damage, !hit_npc, is_head_shot ? HurtKind.HeadShot : HurtKind.Gun, hit_fly_pow, 0.5f, hit.point, should_ragdoll) && !hit_npc)
             {
                 get_return[2] = (int)(get_return[2] + 1);
             }

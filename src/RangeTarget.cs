@@ -1,0 +1,152 @@
+using System;
+using UnityEngine;
+
+/// <summary>
+/// One target range of the training scene (fixed boards, moving targets, barrels or bottles; the
+/// level data's RangeTarget kind picks it). TrainingGameControl queues a wave's targets and hands
+/// each to setDummyObj when its show time comes; the range places it on a free spot (allDummy) and
+/// counts it until it is hit or lost (subObjNumber). When the wave is done the control calls
+/// setCanInitState and the range waits for the next wave (setRangeData, gameStart).
+/// </summary>
+[Serializable]
+public class RangeTarget : MonoBehaviour
+{
+	/// <summary>The spots where a target shows up.</summary>
+	public GameObject[] allDummy;
+	/// <summary>
+	/// Moving targets start at a spot and walk off it, so a spot never stays taken; a target
+	/// that has a MoveTargetAI takes the spot's direction from moveDirection (same index) when
+	/// given.
+	/// </summary>
+	public bool isMoveTarget;
+	public MoveDirection[] moveDirection;
+	/// <summary>Placed targets are parented to their spot (moving targets are not).</summary>
+	public bool parentToDummy = true;
+
+	private GameObject[] dummyObj;
+	private int objNumber;
+	private bool isStart;
+	private bool isInitState;
+	private bool isPause;
+	private int nextMoveDummy;
+
+	public virtual void Awake()
+	{
+		setRangeData();
+	}
+
+	/// <summary>
+	/// Clears the range for a new wave: no target counted, every spot free, not started.
+	/// </summary>
+	public virtual void setRangeData()
+	{
+		dummyObj = new GameObject[(allDummy != null) ? allDummy.Length : 0];
+		objNumber = 0;
+		nextMoveDummy = 0;
+		isStart = false;
+		isInitState = false;
+	}
+
+	/// <summary>Starts taking the wave's targets.</summary>
+	public virtual void gameStart()
+	{
+		isStart = true;
+		isInitState = false;
+	}
+
+	/// <summary>True while the wave runs and targets may be placed.</summary>
+	public virtual bool canAddObjet()
+	{
+		return isStart && !isInitState && !isPause;
+	}
+
+	/// <summary>True once the wave is done and the next one may be set up.</summary>
+	public virtual bool canInitObject()
+	{
+		return isInitState && !isPause;
+	}
+
+	/// <summary>The wave's targets are all gone: the range waits for the next wave.</summary>
+	public virtual void setCanInitState()
+	{
+		isInitState = true;
+		isStart = false;
+	}
+
+	/// <summary>
+	/// Places a target on a free spot and counts it. False when every spot is taken, so the
+	/// control keeps the target queued.
+	/// </summary>
+	public virtual bool setDummyObj(GameObject go)
+	{
+		if (go == null || allDummy == null || allDummy.Length == 0)
+		{
+			return false;
+		}
+		int idx = -1;
+		if (isMoveTarget)
+		{
+			idx = nextMoveDummy;
+			nextMoveDummy = (nextMoveDummy + 1) % allDummy.Length;
+		}
+		else
+		{
+			for (int i = 0; i < allDummy.Length; i++)
+			{
+				// A spot is free again once its target was destroyed (hit) or hidden.
+				if (dummyObj[i] == null || !dummyObj[i].activeSelf)
+				{
+					idx = i;
+					break;
+				}
+			}
+		}
+		if (idx < 0)
+		{
+			return false;
+		}
+		Transform spot = allDummy[idx].transform;
+		go.transform.position = spot.position;
+		go.transform.rotation = spot.rotation;
+		if (parentToDummy && !isMoveTarget)
+		{
+			go.transform.parent = spot;
+		}
+		if (isMoveTarget && moveDirection != null && idx < moveDirection.Length)
+		{
+			MoveTargetAI moveTarget = go.GetComponent<MoveTargetAI>();
+			if (moveTarget != null)
+			{
+				moveTarget.moveDirection = moveDirection[idx];
+			}
+		}
+		dummyObj[idx] = go;
+		objNumber++;
+		return true;
+	}
+
+	/// <summary>One placed target was hit or got away.</summary>
+	public virtual void subObjNumber()
+	{
+		if (objNumber > 0)
+		{
+			objNumber--;
+		}
+	}
+
+	/// <summary>Targets placed and still in play.</summary>
+	public virtual int getObjNumber()
+	{
+		return objNumber;
+	}
+
+	public virtual void Pause()
+	{
+		isPause = true;
+	}
+
+	public virtual void Resume()
+	{
+		isPause = false;
+	}
+}

@@ -1,0 +1,97 @@
+// Stands in for the Google Play game services plug-in (PlayGameServices, GPGPlayerInfo and the
+// GPGSEventListener base of src/MyGPGSEventListener.cs). Nobody is ever signed in: the licence
+// check fails and sign-in fails, the cloud data cannot be loaded, and the achievement and
+// leaderboard screens show nothing. Answers come on the next engine frame.
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+public class GPGPlayerInfo
+{
+	public string name;
+}
+
+public static class PlayGameServices
+{
+	public static bool isSignedIn()
+	{
+		return false;
+	}
+
+	// Sign-in needs the app's licence, which the stand-in never grants.
+	public static void authenticate()
+	{
+		PluginEventRunner.ToListeners<GPGSEventListener>(l => l.licenseCheckFailedEvent());
+		PluginEventRunner.ToListeners<GPGSEventListener>(l => l.authenticationFailedEvent("not signed in"));
+	}
+
+	// No player is signed in, so there is no player to describe.
+	public static GPGPlayerInfo getLocalPlayerInfo()
+	{
+		return null;
+	}
+
+	public static void showLeaderboards()
+	{
+	}
+
+	public static void showAchievements()
+	{
+	}
+
+	public static void loadCloudDataForKey(int key, bool useRemoteDataForConflictResolution)
+	{
+		PluginEventRunner.ToListeners<GPGSEventListener>(l => l.loadCloudDataForKeyFailedEvent("not signed in"));
+	}
+}
+
+// The base that a game's game-services listener extends; each answer of the plug-in calls one
+// of these.
+public class GPGSEventListener : MonoBehaviour
+{
+	public virtual IEnumerator authenticate()
+	{
+		yield break;
+	}
+
+	public virtual IEnumerator checkClundData()
+	{
+		yield break;
+	}
+
+	public virtual void authenticationSucceededEvent(string param)
+	{
+	}
+
+	public virtual void authenticationFailedEvent(string error)
+	{
+	}
+
+	public virtual void licenseCheckFailedEvent()
+	{
+	}
+
+	public virtual void loadCloudDataForKeyFailedEvent(string error)
+	{
+	}
+
+	public virtual void loadCloudDataForKeySucceededEvent(int key, string data)
+	{
+	}
+
+	public virtual void unlockAchievementFailedEvent(string achievementId, string error)
+	{
+	}
+
+	public virtual void unlockAchievementSucceededEvent(string achievementId, bool newlyUnlocked)
+	{
+	}
+
+	public virtual void submitScoreFailedEvent(string leaderboardId, string error)
+	{
+	}
+
+	public virtual void submitScoreSucceededEvent(string leaderboardId, Dictionary<string, object> scoreReport)
+	{
+	}
+}
