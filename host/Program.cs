@@ -23,11 +23,7 @@ namespace Host
 				if (args[i] == "--data" && i + 1 < args.Length) data = args[++i];
 				else files.Add(args[i]);
 			}
-			Directory.CreateDirectory(data);
-			EngineLoop.DataFolder = Path.GetFullPath(data);
-			Scenes.RegisterAll();
-			EngineLoop.LoadScene(Scenes.First);
-			EngineLoop.Step(1);
+			Start(data);
 
 			if (files.Count == 0) return Run(Console.In);
 			foreach (string f in files)
@@ -38,6 +34,17 @@ namespace Host
 				}
 			}
 			return 0;
+		}
+
+		/// <summary>A fresh start on the save folder: the scenes registered and the first one loaded.</summary>
+		public static void Start(string data)
+		{
+			EngineLoop.Reset();
+			Directory.CreateDirectory(data);
+			EngineLoop.DataFolder = Path.GetFullPath(data);
+			Scenes.RegisterAll();
+			EngineLoop.LoadScene(Scenes.First);
+			EngineLoop.Step(1);
 		}
 
 		/// <summary>Reads commands until the input ends, `quit`, or the game quits.</summary>

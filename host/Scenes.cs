@@ -16,7 +16,19 @@ namespace Host
 		{
 			EngineLoop.RegisterScene("Logo", Logo);
 			RegisterMenus();
+			RegisterLevelSelect();
+			RegisterGunShop();
+			RegisterIAPStore();
+			RegisterMission();
+			RegisterTraining();
 		}
+
+		// Each scene group registers its scenes and prefabs in a file of its own.
+		static partial void RegisterLevelSelect();
+		static partial void RegisterGunShop();
+		static partial void RegisterIAPStore();
+		static partial void RegisterMission();
+		static partial void RegisterTraining();
 
 		// ---- builders ------------------------------------------------------------------------
 

@@ -35,5 +35,28 @@ namespace Tests
 				return output + err.Result;
 			}
 		}
+	
+		/// <summary>
+		/// Runs the host in this process, for tests that first make a stand-in answer otherwise
+		/// through its test-only switch (a test's own call). Such tests stay in one class, one at a time.
+		/// </summary>
+		public static string RunHere(string saveFolder, params string[] commands)
+		{
+			TextWriter console = Console.Out;
+			StringWriter output = new StringWriter();
+			Console.SetOut(output);
+			UnityEngine.EngineLoop.Output = output;
+			try
+			{
+				Host.Program.Start(saveFolder);
+				Host.Program.Run(new StringReader(string.Join("\n", commands)));
+			}
+			finally
+			{
+				Console.SetOut(console);
+				UnityEngine.EngineLoop.Output = console;
+			}
+			return output.ToString();
+		}
 	}
 }
