@@ -19,6 +19,11 @@ namespace UnityScript.Lang
 		{
 		}
 
+		// The list holds nulls too: a slot set to null may be removed like any other.
+		protected override void OnValidate(object value)
+		{
+		}
+
 		// Several values make a list of those values; a single collection (a built-in array,
 		// another Array, a list) is copied item by item, as `new Array(other)` does.
 		public Array(params object[] values)
