@@ -87,6 +87,16 @@ namespace Host
 						EngineLoop.Step(1);
 						break;
 					}
+				case "press":
+				case "lift":
+					{
+						// A touch held on an interface object (press), then taken off it (lift).
+						GameObject go = Find(w[1]);
+						bool down = w[0] == "press";
+						Console.WriteLine(go != null && UICamera.Press(go, down) ? (down ? "pressed " : "lifted ") + w[1] : "not pressable: " + w[1]);
+						EngineLoop.Step(1);
+						break;
+					}
 				case "slide":
 					{
 						GameObject go = Find(w[1]);

@@ -52,6 +52,19 @@ namespace Host
 			menu.optionHandler = OptionPage(root, panel);
 			menu.helpHandler = HelpPage(root, menu);
 			menu.achievementHandler = AchievementPage(root, menu);
+
+			// The push-message dialog (screen GUI textures and texts), hidden until a GCM message comes.
+			MessageHandler message = Obj("MessageDialog").AddComponent<MessageHandler>();
+			message.gui_bg = Obj("Background", message.transform).AddComponent<GUITexture>();
+			message.gui_title = Obj("Title", message.transform).AddComponent<GUIText>();
+			message.gui_body = Obj("Body", message.transform).AddComponent<GUIText>();
+			message.gui_value = Obj("Value", message.transform).AddComponent<GUIText>();
+			string[] items = { "OK", "Open", "Cancel" };
+			for (int i = 0; i < items.Length; i++)
+			{
+				message.menuItems[i] = Obj(items[i], message.transform).AddComponent<GUITexture>();
+				message.menuItems[i].pixelInset = new Rect(210 + i * 190, 100, 160, 64);
+			}
 		}
 
 		/// <summary>A row of tab buttons that a ButtonGroupHandler keeps, each also telling the page.</summary>
@@ -103,7 +116,8 @@ namespace Host
 			option.control_Mode = Group(control, "Mode", page, "OnButtonMode", "Relative", "Touch");
 			option.control_Sensitivity = Slider(control, "Sensitivity", page, "OnSliderSensitivity");
 			option.control_AntiShake_Label = Sprite(control, "AntiShakeLabel");
-			option.control_AntiShake = Group(control, "AntiShake", page, "OnButtonAntiShake", "Off", "On");
+			// Levels 0-3, as InputControl reads them (ConstInstance.getShakeLevel).
+			option.control_AntiShake = Group(control, "AntiShake", page, "OnButtonAntiShake", "Off", "Low", "Middle", "High");
 
 			Transform effect = views[(int)OptionTabType.EFFECT].transform;
 			option.effect_Level = Group(effect, "Level", page, "OnButtonEffect", "Normal", "High", "Low");
@@ -164,11 +178,11 @@ namespace Host
 			a.achievementName = Label(item.transform, "Name");
 			a.description = Label(item.transform, "Description");
 			a.icon = Sprite(item.transform, "Icon");
-			a.progressbar_bg = Sprite(item.transform, "ProgressBG");
-			a.progressbar_base = Sprite(item.transform, "Progress");
+			a.progressbar_bg = Sprite(item.transform, "ProgressBG", "achievement_bar_bg");
+			a.progressbar_base = Sprite(item.transform, "Progress", "achievement_bar");
 			a.value = Label(item.transform, "Value");
 			a.awardName = Label(item.transform, "AwardName");
-			a.awardIcon = Sprite(item.transform, "AwardIcon");
+			a.awardIcon = Sprite(item.transform, "AwardIcon", "icon_coin");
 			a.awardValue = Label(item.transform, "AwardValue");
 			a.button = Button(item.transform, "Receive", page, "OnButtonAwardReceived").GetComponent<UIButton>();
 			a.complete = Label(item.transform, "Complete");

@@ -21,6 +21,7 @@ namespace Host
 			RegisterIAPStore();
 			RegisterMission();
 			RegisterTraining();
+			RegisterPlayerPrefabs();
 		}
 
 		// Each scene group registers its scenes and prefabs in a file of its own.
@@ -105,7 +106,9 @@ namespace Host
 			Transform plugins = Obj("Plugins", kept).transform;
 			Plugin<MyGoogleIABEventListener>(plugins, pluginType.GoogleIAB);
 			Plugin<MyGPGSEventListener>(plugins, pluginType.GoogleGamePlay);
-			Plugin<MyTapjoyAndroidEventHandler>(plugins, pluginType.TapJoy).AddComponent<MyTapjoyEventHandler>();
+			Plugin<MyTapjoyAndroidEventHandler>(plugins, pluginType.TapJoy);
+			// The plug-in's other (non-Android) listener removes its own object: not the Android one's.
+			Obj("MyTapjoyEventHandler", plugins).AddComponent<MyTapjoyEventHandler>();
 			Plugin<MyTNKAndroidEventHandler>(plugins, pluginType.TNKOfferWall);
 			Plugin<MyDianJinAndroidEventHandler>(plugins, pluginType.DianJinOfferBanner);
 			Plugin<MyYijifenAndroidEventHandler>(plugins, pluginType.YijifenOfferWall);

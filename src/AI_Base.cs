@@ -1277,8 +1277,15 @@ public class AI_Base : MonoBehaviour {
 	// by the family base's Update while their state is current; here they do nothing.
 	// ------------------------------------------------------------------
 
+	/// <summary>
+	/// GameControl adds the AI and its AIAnimation_* to a pooled, inactive model and then
+	/// activates it, so both exist when this runs; the animation is looked up here because the
+	/// kidnapper and motorcycle links (setHostage, setKidnapper...) use it before Start.
+	/// </summary>
 	public virtual void Awake()
 	{
+		aiAnimation = ((GetComponent(typeof(AIAnimation_Base)) as AIAnimation_Base)
+		);
 	}
 
 	public virtual void OnDestroy()

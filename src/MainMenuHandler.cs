@@ -626,7 +626,8 @@ public class MainMenuHandler : MonoBehaviour
 	}
 	
 	public virtual void CloudDataInit() {
-		
+		// The game-service listener asks for the saved cloud data and waits for the answer or its time-out.
+		StartCoroutine(MyGPGSEventListener.Instance.checkClundData());
 	}
 	public virtual void Main(){}
 }

@@ -84,7 +84,7 @@ public class SubLevelHandler : MonoBehaviour
 		GameObject item = null;
 		// Each subLevelLayout row is { columns, scale, x offset, y offset }, indexed by tab.
 		item_column = (int)subLevelLayout[currentTabIndex][0];
-		item_row = Mathf.CeilToInt((level_count / item_column));
+		item_row = Mathf.CeilToInt(((float)level_count / item_column));
 		
 		float item_width = (item_width_base * subLevelLayout[currentTabIndex][1]);
 		float item_height = (item_height_base * subLevelLayout[currentTabIndex][1]);

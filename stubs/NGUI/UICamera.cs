@@ -1,7 +1,7 @@
 // Replaces NGUI's UICamera (routes touches and clicks to the interface objects a camera sees).
 // Own code, written from the callers in src/ (enabled, currentTouchID) and the host's contract:
 // Click(target) delivers OnPress(true), OnPress(false) and OnClick to the target by SendMessage,
-// as a finished touch on it would.
+// as a finished touch on it would; Press(target, down) delivers a held touch's two halves.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -34,6 +34,35 @@ public class UICamera : MonoBehaviour
 	/// </summary>
 	public static bool Click(GameObject target)
 	{
+		if (!Reaches(target)) return false;
+
+		int previous = currentTouchID;
+		currentTouchID = -1;
+		target.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
+		target.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
+		target.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+		currentTouchID = previous;
+		return true;
+	}
+
+	/// <summary>
+	/// A touch held down on the target (OnPress(true), delivered as Click is), or lifted from it
+	/// (OnPress(false), then OnClick, as a touch that ends on the object it began on; the pressed
+	/// object hears its release even when it was hidden meanwhile).
+	/// </summary>
+	public static bool Press(GameObject target, bool pressed)
+	{
+		if (pressed ? !Reaches(target) : target == null) return false;
+		int previous = currentTouchID;
+		currentTouchID = -1;
+		target.SendMessage("OnPress", pressed, SendMessageOptions.DontRequireReceiver);
+		if (!pressed) target.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+		currentTouchID = previous;
+		return true;
+	}
+
+	static bool Reaches(GameObject target)
+	{
 		if (target == null || !target.activeInHierarchy) return false;
 		Collider col = target.GetComponent<Collider>();
 		if (col == null || !col.enabled) return false;
@@ -43,14 +72,6 @@ public class UICamera : MonoBehaviour
 			if (cam == null) { mList.Remove(cam); continue; }
 			if (cam.Sees(target)) { seen = true; break; }
 		}
-		if (!seen) return false;
-
-		int previous = currentTouchID;
-		currentTouchID = -1;
-		target.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
-		target.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
-		target.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
-		currentTouchID = previous;
-		return true;
+		return seen;
 	}
 }

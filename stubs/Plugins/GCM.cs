@@ -1,6 +1,6 @@
 // Stands in for the Google Cloud Messaging push plug-in (GCMFacade, GCMAndroidManager and the
 // GCMAndroidEventListener base of src/MyGCMAndroidEventHandler.cs). There is no push service:
-// registration is accepted and forgotten and no message ever arrives.
+// registration is accepted (and logged) and forgotten, and no message ever arrives.
 using System;
 using UnityEngine;
 
@@ -28,6 +28,7 @@ public class GCMFacade
 	{
 		this.debugMode = debugMode;
 		isInit = true;
+		Debug.Log("GCMFacade.init: channel " + operatorChannel + ", locale " + buildLocal);
 	}
 
 	public void setDebugMode(bool debugMode)
@@ -37,15 +38,18 @@ public class GCMFacade
 
 	public void registerGCM()
 	{
+		Debug.Log("GCMFacade.registerGCM: accepted, no push service");
 	}
 
 	public void unregisterGCM()
 	{
+		Debug.Log("GCMFacade.unregisterGCM");
 	}
 
 	public void destroy()
 	{
 		isInit = false;
+		Debug.Log("GCMFacade.destroy");
 	}
 
 	// The plug-in opens the address in a web view; here the engine's URL opening stands for it.

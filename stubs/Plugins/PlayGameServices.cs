@@ -1,7 +1,7 @@
 // Stands in for the Google Play game services plug-in (PlayGameServices, GPGPlayerInfo and the
 // GPGSEventListener base of src/MyGPGSEventListener.cs). Nobody is ever signed in: the licence
 // check fails and sign-in fails, the cloud data cannot be loaded, and the achievement and
-// leaderboard screens show nothing. Answers come on the next engine frame.
+// leaderboard screens show nothing (a log line says so). Answers come on the next engine frame.
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
@@ -21,6 +21,7 @@ public static class PlayGameServices
 	// Sign-in needs the app's licence, which the stand-in never grants.
 	public static void authenticate()
 	{
+		Debug.Log("PlayGameServices.authenticate: licence check failed, not signed in");
 		PluginEventRunner.ToListeners<GPGSEventListener>(l => l.licenseCheckFailedEvent());
 		PluginEventRunner.ToListeners<GPGSEventListener>(l => l.authenticationFailedEvent("not signed in"));
 	}
@@ -33,20 +34,23 @@ public static class PlayGameServices
 
 	public static void showLeaderboards()
 	{
+		Debug.Log("PlayGameServices.showLeaderboards: not signed in");
 	}
 
 	public static void showAchievements()
 	{
+		Debug.Log("PlayGameServices.showAchievements: not signed in");
 	}
 
 	public static void loadCloudDataForKey(int key, bool useRemoteDataForConflictResolution)
 	{
+		Debug.Log("PlayGameServices.loadCloudDataForKey(" + key + "): not signed in");
 		PluginEventRunner.ToListeners<GPGSEventListener>(l => l.loadCloudDataForKeyFailedEvent("not signed in"));
 	}
 }
 
 // The base that a game's game-services listener extends; each answer of the plug-in calls one
-// of these.
+// of these. The failures that the stand-in sends are logged.
 public class GPGSEventListener : MonoBehaviour
 {
 	public virtual IEnumerator authenticate()
@@ -65,14 +69,17 @@ public class GPGSEventListener : MonoBehaviour
 
 	public virtual void authenticationFailedEvent(string error)
 	{
+		Debug.Log(GetType().Name + ".authenticationFailedEvent: " + error);
 	}
 
 	public virtual void licenseCheckFailedEvent()
 	{
+		Debug.Log(GetType().Name + ".licenseCheckFailedEvent");
 	}
 
 	public virtual void loadCloudDataForKeyFailedEvent(string error)
 	{
+		Debug.Log(GetType().Name + ".loadCloudDataForKeyFailedEvent: " + error);
 	}
 
 	public virtual void loadCloudDataForKeySucceededEvent(int key, string data)
