@@ -2,9 +2,7 @@
 // TNKAndroidEventListener base of src/MyTNKAndroidEventHandler.cs). The offer wall shows nothing
 // and the balance is zero; only a test's own call TNKViewer.TestGivePoints(n) gives points, and
 // then the plug-in's answers (the balance, the spend response) go to the listeners one frame
-// after each call, as on a device.
-using System;
-using UnityEngine;
+// after each call, as on a device (OfferWalls.cs holds the shared parts).
 
 public class TNKViewer
 {
@@ -22,16 +20,11 @@ public class TNKViewer
 		}
 	}
 
-	// The balance that the TNK server would hold for this player.
-	private static int points;
-
-	// Test-only (nothing in src/ or host/ calls it): the player earns `amount` points on the offer
-	// wall; as when the player comes back from the wall, the new balance is reported on the next
-	// frame.
+	// Test-only (nothing in src/ or host/ calls it): as when the player comes back from the wall,
+	// the new balance is reported on the next frame.
 	public static void TestGivePoints(int amount)
 	{
-		points += amount;
-		Instance.getBalance(false);
+		OfferWallBalance<TNKAndroidEventListener>.Give(amount, false);
 	}
 
 	public void init(int operatorChannel, int buildLocal, bool isPaidVersion, bool isDebug)
@@ -52,52 +45,19 @@ public class TNKViewer
 
 	public void getBalance(bool isDebug)
 	{
-		int balance = points;
-		PluginEventRunner.ToListeners<TNKAndroidEventListener>(l => l.getUpdatePointsEvent(balance));
+		OfferWallBalance<TNKAndroidEventListener>.Report();
 	}
 
-	// Spending more than the balance is refused without an answer.
 	public void consume(int amount, bool isDebug)
 	{
-		if (amount <= 0 || amount > points)
-		{
-			return;
-		}
-		points -= amount;
-		PluginEventRunner.ToListeners<TNKAndroidEventListener>(l => l.getSpendPointsResponseEvent(amount));
+		OfferWallBalance<TNKAndroidEventListener>.Consume(amount);
 	}
 }
 
-public class TNKAndroidManager
+public class TNKAndroidManager : OfferWallManager<TNKAndroidManager>
 {
-	// Raised when points have been turned into the player's money.
-	public static event Action getUpdateMoneyEvent;
-
-	public void getUpdateMoney()
-	{
-		if (getUpdateMoneyEvent != null)
-		{
-			getUpdateMoneyEvent();
-		}
-	}
 }
 
-// The base that a game's TNK listener extends; each answer of the plug-in calls one of these.
-public class TNKAndroidEventListener : MonoBehaviour
+public class TNKAndroidEventListener : OfferWallEventListener
 {
-	public virtual void getUpdatePointsEvent(int points)
-	{
-	}
-
-	public virtual void getSpendPointsResponseEvent(int points)
-	{
-	}
-
-	public virtual void changePointtoMoney(int points)
-	{
-	}
-
-	public virtual void OnApplicationPause(bool pause)
-	{
-	}
 }

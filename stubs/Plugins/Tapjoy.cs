@@ -47,18 +47,8 @@ public static class TapjoyAndroid
 	}
 }
 
-public class TapjoyAndroidManager
+public class TapjoyAndroidManager : OfferWallManager<TapjoyAndroidManager>
 {
-	// Raised when points have been turned into the player's money.
-	public static event Action getUpdateMoneyEvent;
-
-	public void getUpdateMoney()
-	{
-		if (getUpdateMoneyEvent != null)
-		{
-			getUpdateMoneyEvent();
-		}
-	}
 }
 
 // The base that a game's Tapjoy listener extends; each answer of the plug-in calls one of these.
