@@ -91,6 +91,9 @@ namespace Host
 			game.gui_totalHit = Label(panel.transform, "TotalHit", "TH:0");
 			game.gui_hitRate = Label(panel.transform, "HitRate", "HR:0%");
 			game.gui_headShot = Label(panel.transform, "HeadShot", "HS:0");
+			TestHUD testHud = Obj("TestHUD", panel.transform).AddComponent<TestHUD>();
+			testHud.fpsLabel = Label(testHud.transform, "FPS");
+			game.testHUDScript = testHud;
 
 			// Weapon buttons: a held touch sets the button, its release clears it (InputControl
 			// knows them by name).
@@ -113,21 +116,22 @@ namespace Host
 				input.weaponButton[i].tweenTarget.AddComponent<UITexture>();
 			}
 			input.weaponButton[InputControl.SKILL].tweenTarget = Sprite(input.weaponButton[InputControl.SKILL].transform, "Icon").gameObject;
-			input.skillMask = Sprite(panel.transform, "SkillMask");
+			input.skillMask = Sprite(input.weaponButton[InputControl.SKILL].transform, "Mask");
 			input.bulletText = new UILabel[]
 			{
 				Label(panel.transform, "BulletA"), Label(panel.transform, "BulletB"),
 				Label(panel.transform, "BulletC"), Label(panel.transform, "GunGrenade"),
 			};
 			input.reloadAnimation = Obj("Reload", panel.transform);
-			input.reloadAnimation.AddComponent<Renderer>();
+			input.reloadAnimation.AddComponent<Renderer>().sharedMaterial = Placeholder<Material>("reload_bar");
 			input.reloadAnimation.AddComponent<AnimatedTextureUV>();
 			input.weaponTips = Label(panel.transform, "WeaponTips");
 			input.weaponTipsTexture = Sprite(panel.transform, "WeaponTipsTexture");
 			input.guiJoystick = Sprite(panel.transform, "TouchPad", "touch_pad");
 			input.sniperTexture = new string[] { "sniper_a", "sniper_b" };
 			input.sniperAimCurser = Sprite(panel.transform, "SniperAim", "sniper_a");
-			input.sniperAimCurser_In = Sprite(panel.transform, "SniperAimIn", "sniper_a");
+			input.sniperAimCurser_In = Sprite(input.sniperAimCurser.transform, "In", "sniper_a");
+			input.sniperAimCurser_In.enabled = false;
 
 			GameObject aim = Obj("Aim", panel.transform);
 			AimControl aimControl = aim.AddComponent<AimControl>();
@@ -157,7 +161,7 @@ namespace Host
 			resultHandler.resultPanel = result.AddComponent<UIPanel>();
 			resultHandler.gamePauseHandler = pause;
 			game.gameResultHandler = resultHandler;
-			SetLayer(root, GameUILayer);
+			RangeLayer(root, GameUILayer);
 
 			// ---- the weapon choice (its own interface camera; the game's is off while it shows) ----
 			Transform chooseRoot;
@@ -188,10 +192,10 @@ namespace Host
 			choose.SetActive(false);
 		}
 
-		static void SetLayer(Transform t, int layer)
+		static void RangeLayer(Transform t, int layer)
 		{
 			t.gameObject.layer = layer;
-			for (int i = 0; i < t.childCount; i++) SetLayer(t.GetChild(i), layer);
+			for (int i = 0; i < t.childCount; i++) RangeLayer(t.GetChild(i), layer);
 		}
 
 		/// <summary>A range: its spots in a row 20 ahead of the camera, at the camera's height.</summary>

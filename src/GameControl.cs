@@ -2150,6 +2150,7 @@ public class GameControl : GameControlBase
 
         if (gameObject_1.renderer != null) {
             itemScript = gameObject_1.AddComponent(typeof(ItemHandler)) as ItemHandler;
+            itemScript.itemType = (DropItem)randomSelect;
         } else {
             Transform[] tempArray5 = gameObject_1.GetComponentsInChildren<Transform>() as Transform[];
             foreach (Transform item in tempArray5) {

@@ -596,6 +596,7 @@ namespace UnityEngine
 					try { RunAll(l => l.FixedUpdate); }
 					finally { Time.inFixed = false; }
 				}
+				Physics.StepBodies(Time.deltaTime);
 				Physics.StepTriggers();
 				RunAll(l => l.Update);
 				RunRoutines(false);

@@ -1,6 +1,9 @@
 // Stand-in for UnityEngine.Physics: ray casts, line casts and sphere overlaps against the enabled
 // colliders of active objects (nearest hit first), layer masks tested against gameObject.layer,
-// and trigger enter/exit messages from overlapping bounds. No bodies are simulated. Own code.
+// and trigger enter/exit messages from overlapping bounds. Bodies are not simulated beyond this: a
+// loose body at rest stays (as if held by what it lies on); one that a force or a set velocity has
+// set moving flies on, under gravity when it uses it, until its path meets a solid collider: there
+// it stops, and both get OnCollisionEnter (no bounce). Own code.
 using System;
 using System.Collections.Generic;
 
@@ -88,6 +91,53 @@ namespace UnityEngine
 			foreach (Collider c in LiveColliders(layerMask))
 				if ((c.ClosestPoint(position) - position).sqrMagnitude <= radius * radius) result.Add(c);
 			return result.ToArray();
+		}
+
+		// --- bodies: the engine loop moves them once a frame, after FixedUpdate ---
+
+		internal static void StepBodies(float deltaTime)
+		{
+			if (deltaTime <= 0f) return;
+			Object[] all = Object.FindObjectsOfType(typeof(Rigidbody));
+			if (all == null) return;
+			foreach (Object o in all)
+			{
+				Rigidbody rb = o as Rigidbody;
+				if (rb == null || rb.isKinematic || rb.velocity == Vector3.zero || !rb.gameObject.activeInHierarchy) continue;
+				if (rb.useGravity) rb.velocity += gravity * deltaTime;
+				Vector3 from = rb.transform.position, step = rb.velocity * deltaTime;
+				Collider other = FirstContact(rb, from, step, out Vector3 at);
+				if (other == null)
+				{
+					rb.transform.position = from + step;
+					continue;
+				}
+				// it meets a solid collider on its way: it stops there, and both hear of it
+				rb.transform.position = at;
+				rb.velocity = Vector3.zero;
+				rb.angularVelocity = Vector3.zero;
+				Collider own = rb.GetComponentInChildren(typeof(Collider)) as Collider;
+				rb.gameObject.SendMessage("OnCollisionEnter", new Collision { collider = other }, SendMessageOptions.DontRequireReceiver);
+				if (own != null && other != null) other.gameObject.SendMessage("OnCollisionEnter", new Collision { collider = own }, SendMessageOptions.DontRequireReceiver);
+			}
+		}
+
+		// the nearest enabled, solid collider (not the body's own) on the body's path this frame
+		static Collider FirstContact(Rigidbody rb, Vector3 from, Vector3 step, out Vector3 at)
+		{
+			at = from;
+			float len = step.magnitude;
+			if (len < 1E-07f) return null;
+			Ray ray = new Ray(from, step);
+			Collider best = null;
+			float bestDist = float.MaxValue;
+			foreach (Collider c in LiveColliders(AllLayers))
+			{
+				if (c.isTrigger || c is CharacterController || c.attachedRigidbody == rb) continue;
+				RaycastHit h;
+				if (c.Raycast(ray, out h, len) && h.distance < bestDist) { best = c; bestDist = h.distance; at = h.point; }
+			}
+			return best;
 		}
 
 		// --- triggers: the engine loop calls this once a frame, after FixedUpdate ---

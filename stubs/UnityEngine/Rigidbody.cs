@@ -1,5 +1,5 @@
 // Stand-in for UnityEngine.Rigidbody and joints: values are kept and forces change the stored
-// velocity, but nothing is simulated. Own code.
+// velocity; Physics moves a body that has one (see Physics.StepBodies). Own code.
 using System;
 
 namespace UnityEngine
