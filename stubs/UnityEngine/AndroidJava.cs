@@ -4,7 +4,7 @@ using System;
 
 namespace UnityEngine
 {
-	public class AndroidJavaObject : IDisposable
+	public class AndroidJavaObject
 	{
 		public AndroidJavaObject(string className, params object[] args) { }
 
@@ -22,7 +22,6 @@ namespace UnityEngine
 
 		public FieldType GetStatic<FieldType>(string fieldName) { return default(FieldType); }
 
-		public void Dispose() { }
 	}
 
 	public class AndroidJavaClass : AndroidJavaObject

@@ -334,7 +334,6 @@ namespace UnityEngine
 		public float radius = 0.5f;
 		public float height = 2f;
 
-		public bool isGrounded { get { return true; } }
 
 		public CollisionFlags Move(Vector3 motion)
 		{

@@ -50,10 +50,8 @@ namespace UnityEngine
 		{
 			if (routine != null) routine.Stop();
 		}
-		public void StopAllCoroutines() { EngineLoop.StopRoutines(this, null, null); }
 
 		public void Invoke(string methodName, float time) { EngineLoop.AddInvoke(this, methodName, time, -1f); }
-		public void InvokeRepeating(string methodName, float time, float repeatRate) { EngineLoop.AddInvoke(this, methodName, time, repeatRate); }
 		public void CancelInvoke() { EngineLoop.CancelInvokes(this, null); }
 		public void CancelInvoke(string methodName) { EngineLoop.CancelInvokes(this, methodName); }
 		public bool IsInvoking() { return EngineLoop.IsInvoking(this, null); }

@@ -56,6 +56,5 @@ namespace UnityEngine
 
 		public int priority { get; set; }
 
-		public bool allowSceneActivation { get; set; } = true;
 	}
 }

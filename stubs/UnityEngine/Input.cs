@@ -18,16 +18,12 @@ namespace UnityEngine
 	{
 		internal int m_FingerId;
 		internal Vector2 m_Position;
-		internal Vector2 m_PositionDelta;
 		internal float m_TimeDelta;
-		internal int m_TapCount;
 		internal TouchPhase m_Phase;
 
 		public int fingerId { get { return m_FingerId; } }
 		public Vector2 position { get { return m_Position; } }
-		public Vector2 deltaPosition { get { return m_PositionDelta; } }
 		public float deltaTime { get { return m_TimeDelta; } }
-		public int tapCount { get { return m_TapCount; } }
 		public TouchPhase phase { get { return m_Phase; } }
 	}
 
@@ -61,7 +57,6 @@ namespace UnityEngine
 		static Touch touch;
 		static Vector2 lastPos;
 		static KeyCode keyDown = KeyCode.None;
-		static KeyCode keyUp = KeyCode.None;
 
 		internal static void Feed(TouchPhase phase, float x, float y)
 		{
@@ -74,7 +69,6 @@ namespace UnityEngine
 		internal static void BeginFrame()
 		{
 			if (touching && (touch.m_Phase == TouchPhase.Ended || touch.m_Phase == TouchPhase.Canceled)) touching = false;
-			touch.m_PositionDelta = Vector2.zero;
 			touch.m_TimeDelta = Time.deltaTime;
 			if (feeds.Count > 0)
 			{
@@ -84,12 +78,10 @@ namespace UnityEngine
 					touching = true;
 					touch.m_Phase = TouchPhase.Began;
 					touch.m_Position = f.pos;
-					touch.m_TapCount = 1;
 				}
 				else if (touching && f.phase == TouchPhase.Moved)
 				{
 					touch.m_Phase = TouchPhase.Moved;
-					touch.m_PositionDelta = f.pos - touch.m_Position;
 					touch.m_Position = f.pos;
 				}
 				else if (touching && f.phase == TouchPhase.Ended)
@@ -102,7 +94,6 @@ namespace UnityEngine
 				touch.m_Phase = TouchPhase.Stationary;
 			}
 			if (touching) lastPos = touch.m_Position;
-			keyUp = keyDown;
 			keyDown = keyFeeds.Count > 0 ? keyFeeds.Dequeue() : KeyCode.None;
 		}
 
@@ -113,7 +104,7 @@ namespace UnityEngine
 			touching = false;
 			touch = new Touch();
 			lastPos = Vector2.zero;
-			keyDown = keyUp = KeyCode.None;
+			keyDown = KeyCode.None;
 		}
 
 		public static int touchCount { get { return touching ? 1 : 0; } }
@@ -133,19 +124,9 @@ namespace UnityEngine
 			return button == 0 && touching && touch.m_Phase != TouchPhase.Ended && touch.m_Phase != TouchPhase.Canceled;
 		}
 
-		public static bool GetMouseButtonDown(int button) { return button == 0 && touching && touch.m_Phase == TouchPhase.Began; }
-
-		public static bool GetMouseButtonUp(int button) { return button == 0 && touching && touch.m_Phase == TouchPhase.Ended; }
-
 		/// <summary>"Fire1" is the finger (mouse button 0); other buttons are never down.</summary>
 		public static bool GetButton(string buttonName) { return buttonName == "Fire1" && GetMouseButton(0); }
 
-		public static float GetAxis(string axisName) { return 0f; }
-
-		public static bool GetKey(KeyCode key) { return key != KeyCode.None && keyDown == key; }
-
 		public static bool GetKeyDown(KeyCode key) { return key != KeyCode.None && keyDown == key; }
-
-		public static bool GetKeyUp(KeyCode key) { return key != KeyCode.None && keyUp == key; }
 	}
 }

@@ -32,10 +32,5 @@ namespace UnityEngine
 			return -1;
 		}
 
-		public static string LayerToName(int layer)
-		{
-			if (layer < 0 || layer >= 32) return "";
-			return names[layer] ?? "";
-		}
 	}
 }
