@@ -141,21 +141,21 @@ namespace UnityEngine
 		string[] m_ClipNames = new string[0];
 
 		// the live states belong to this very component (a clone builds its own from the clips)
-		static readonly ConditionalWeakTable<Animation, List<AnimationState>> live = new ConditionalWeakTable<Animation, List<AnimationState>>();
+		static readonly ConditionalWeakTable<Animation, List<AnimationState>> liveStates = new ConditionalWeakTable<Animation, List<AnimationState>>();
 
 		List<AnimationState> States
 		{
 			get
 			{
 				List<AnimationState> list;
-				if (!live.TryGetValue(this, out list))
+				if (!liveStates.TryGetValue(this, out list))
 				{
 					list = new List<AnimationState>();
 					for (int i = 0; i < m_Clips.Length; i++)
 					{
 						if (Find(list, m_ClipNames[i]) == null) list.Add(new AnimationState(this, m_Clips[i], m_ClipNames[i]));
 					}
-					live.Add(this, list);
+					liveStates.Add(this, list);
 				}
 				// the default clip has a state too, even when it was set after the first look
 				if (clip != null && Find(list, clip.name) == null) list.Insert(0, new AnimationState(this, clip, clip.name));

@@ -69,17 +69,17 @@ namespace UnityEngine
 		}
 
 		// parameters belong to this very component (a clone starts with its own)
-		static readonly ConditionalWeakTable<Animator, Live> live = new ConditionalWeakTable<Animator, Live>();
+		static readonly ConditionalWeakTable<Animator, Live> liveParams = new ConditionalWeakTable<Animator, Live>();
 		Live State
 		{
 			get
 			{
 				Live l;
-				if (!live.TryGetValue(this, out l))
+				if (!liveParams.TryGetValue(this, out l))
 				{
 					l = new Live();
 					l.layerWeights[0] = 1f;
-					live.Add(this, l);
+					liveParams.Add(this, l);
 				}
 				return l;
 			}
