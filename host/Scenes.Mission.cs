@@ -59,6 +59,7 @@ namespace Host
 				string banner = name;
 				EngineLoop.RegisterPrefab("Mission/Banner" + banner, () => Banner(banner));
 			}
+			RegisterEnemies();
 		}
 
 		/// <summary>A renderer with its (placeholder) material, as a saved object has.</summary>
@@ -344,6 +345,7 @@ namespace Host
 		static GameObject EnemyPoints(string name)
 		{
 			GameObject go = Obj(name.Substring(name.LastIndexOf('/') + 1));
+			if (MorePoints(go)) return go;
 			bool lift = name.Contains("_Jungle_") && name.EndsWith("_Campaign");
 			for (int i = 0; i < SpotX.Length; i++)
 			{
@@ -351,6 +353,7 @@ namespace Host
 				EnemyWayPoint start = WayPoint(go.transform, i + 1, 0, lift ? spot + Vector3.down * 2.5f : spot);
 				start.flags_NpcType = (int)NPC_TYPE.ENEMY;
 				start.flags_AI_Type = (int)(lift ? EnemyAI_Type.LIFT : EnemyAI_Type.AWAKE);
+				start.flags_AI_Type_Shield = (int)(lift ? EnemyAI_Type_Shield.LIFT : EnemyAI_Type_Shield.AWAKE);
 				if (lift) WayPoint(go.transform, i + 1, 1, spot);
 				else WayPoint(go.transform, i + 1, 1, new Vector3(SpotX[i] < 0 ? -20f : 20f, 0f, SpotDepth)).Exit_Point = true;
 			}
@@ -378,12 +381,13 @@ namespace Host
 		{
 			GameObject go = Obj("CameraPrefabs");
 			GameObject range = Obj("AttackRange", go.transform);
-			range.transform.position = new Vector3(0f, 1f, SpotDepth);
+			range.transform.position = new Vector3(0f, 3f, SpotDepth);
 			BoxCollider box = range.AddComponent<BoxCollider>();
 			box.isTrigger = true;
-			box.size = new Vector3(24f, 4f, 6f);
+			box.size = new Vector3(24f, 8f, 6f);
 			range.AddComponent<Rigidbody>().isKinematic = true;
 			range.AddComponent<AttackColliderDetect>();
+			range.AddComponent<FollowCamera>();
 			return go;
 		}
 
@@ -430,6 +434,8 @@ namespace Host
 			hp.helmetPointTF = new Transform[0];
 			hp.assignObj = new GameObject[0];
 			go.AddComponent<AudioDynamicObject>().Clips = new AudioClip[0];
+			// Walking on the ground (a lift rider drops it).
+			go.AddComponent<CharacterController>().center = new Vector3(0f, 1f, 0f);
 			return go;
 		}
 
@@ -446,8 +452,6 @@ namespace Host
 			body.hitCollider.gameObject.layer = layer;
 			body.headObj.layer = layer;
 			body.npcCollider.tag = "Hostage";
-			CharacterController controller = go.AddComponent<CharacterController>();
-			controller.center = new Vector3(0f, 1f, 0f);
 			return go;
 		}
 

@@ -31,8 +31,13 @@ namespace Tests
 		/// <summary>Aims at each spot in turn (head or body) and fires for the given frames.</summary>
 		static string[] Sweep(string y, int frames)
 		{
+			return Sweep(SpotX, y, frames);
+		}
+
+		static string[] Sweep(string[] xs, string y, int frames)
+		{
 			List<string> c = new List<string>();
-			foreach (string x in SpotX)
+			foreach (string x in xs)
 			{
 				c.AddRange(new[] { "touch " + x + " " + y, "release", "press GameUI/Game/WeaponFire" });
 				if (frames > 0) c.Add("frames " + frames);
@@ -125,6 +130,72 @@ namespace Tests
 			Assert.Equal("1", Value(screens[4], Result + "Casualties/Value"));
 			Assert.Equal("-200", Value(screens[4], Result + "Casualties/Score"));
 			Assert.Contains("Next [Next] color RGBA(0.500, 0.500, 0.500, 1.000) (disabled)", screens[4]);
+		}
+
+		/// <summary>
+		/// A mission played from the level select, the given CampaignLevelData (and MainLevelData)
+		/// saved first; main 2's sub levels are on the third tab.
+		/// </summary>
+		static string PlayLevel(string levels, int main, int sub, params string[] commands)
+		{
+			string save = HostRun.NewSaveFolder();
+			System.IO.File.WriteAllText(System.IO.Path.Combine(save, "prefs.txt"),
+				"string MainLevelData = 1,1," + (main > 1 ? 1 : 0) + "\nstring CampaignLevelData = " + levels + "\n");
+			List<string> all = new List<string> { "touch 100 100", "release", "wait 2", "click MenuRoot/MainPanel/Play", "wait 2" };
+			if (main > 1) all.Add("click LevelSelectRoot/Tabs/List/Level_" + (main + 1));
+			all.AddRange(new[] { "click LevelSelectRoot/SubLevels/SubLevel_" + main + "_" + sub, "click LevelSelectRoot/Tabs/Play", "wait 3", "touch 240 160", "release" });
+			all.AddRange(commands);
+			return HostRun.Run(save, all.ToArray());
+		}
+
+		[Fact]
+		public void Job12_AWalkingEnemyComesInWalksToItsSpotFiresFromThereAndDiesWhenShot()
+		{
+			// Mission 1-5 (1-1 to 1-4 cleared): the first wave is one rifleman who walks in from
+			// the side along his path to a spot. Coming in he is at no spot (a sweep of their heads
+			// hits nothing) and does not fire; standing at his spot he fires; a head shot there
+			// kills him.
+			string output = PlayLevel("1,0,0|1,1,300;1,1,300;1,1,300;1,1,300;1,0,0;0,0,0|0,0,0", 1, 4,
+				Concat(new[] { "wait 3", "show" }, Sweep(Head, 4), new[] { "show", "wait 5", "show" }, Sweep(Head, 12), new[] { "show" }));
+			string[] screens = output.Split("scene: ");
+			Assert.Equal("En:1", Value(screens[1], "GameUI/Game/Stats/Enemies"));
+			Assert.Equal("W:1", Value(screens[1], "GameUI/Game/Stats/Wave"));
+			Assert.Equal("100", Value(screens[2], "GameUI/Game/HP/Value"));
+			Assert.Equal("", Value(screens[2], "GameUI/Game/Stats/Hits"));
+			Assert.StartsWith("TS:", Value(screens[2], "GameUI/Game/Stats/Shots"));
+			Assert.True(int.Parse(Value(screens[3], "GameUI/Game/HP/Value")) < 100);
+			Assert.Equal("En:1", Value(screens[3], "GameUI/Game/Stats/Enemies"));
+			Assert.Equal("En:0", Value(screens[4], "GameUI/Game/Stats/Enemies"));
+			Assert.Equal("HS:1", Value(screens[4], "GameUI/Game/Stats/HeadShots"));
+		}
+
+		[Fact]
+		public void Job12_AKidnapperShotFreesHisHostage_AShotThroughToTheHostageCosts_AShotVipFailsTheEscort()
+		{
+			// Mission 2-3: a kidnapper rises on one of three roof lifts holding a hostage beside him;
+			// two shield bearers stand at the spots (4 NPCs). A head shot kills the kidnapper and
+			// the hostage goes free: two NPCs fewer for one kill.
+			string levels = "1,0,0|1,1,300;1,1,300;1,1,300;1,1,300;1,1,300;1,1,300|1,1,300;1,1,300;1,1,300;1,1,300;1,1,300;1,0,0";
+			string[] lifts = { "163.16", "238.57", "313.98" };
+			string output = PlayLevel(levels, 2, 2, Concat(new[] { "wait 4", "show" }, Sweep(lifts, "283.04", 6), new[] { "wait 4", "show" }));
+			string[] screens = output.Split("scene: ");
+			Assert.Equal("En:4", Value(screens[1], "GameUI/Game/Stats/Enemies"));
+			Assert.Equal("En:2", Value(screens[2], "GameUI/Game/Stats/Enemies"));
+			Assert.Equal("HS:1", Value(screens[2], "GameUI/Game/Stats/HeadShots"));
+
+			// Shots at the hostage's body go through the kidnapper's and kill her: her penalty.
+			string[] hostages = { "158.48", "231.29", "304.10" };
+			output = PlayLevel(levels, 2, 2, Concat(new[] { "wait 4" }, Sweep(hostages, "242.47", 4), new[] { "show" }));
+			Assert.Contains(Hud + "HitScore(Clone): -300", output);
+			Assert.Contains(Hud + "HitMoney(Clone): -100", output);
+
+			// Mission 2-6 (escort): head shots at the VIP, who waits at his start, kill him; the
+			// escort fails with his HP at 0.
+			output = PlayLevel(levels, 2, 5, "wait 2.5", "touch 403.54 208.57", "release", "press GameUI/Game/WeaponFire",
+				"frames 30", "lift GameUI/Game/WeaponFire", "wait 8", "show");
+			Assert.Equal("0", Value(output, Result + "Kills/Value"));
+			Assert.Contains("sprite " + Result + "Kills/Caption: result_font_vip hp", output);
+			Assert.Contains("Next [Next] color RGBA(0.500, 0.500, 0.500, 1.000) (disabled)", output);
 		}
 
 		[Fact]
