@@ -5,8 +5,9 @@ using UnityEngine;
 /// One target range of the training scene (fixed boards, moving targets, barrels or bottles; the
 /// level data's RangeTarget kind picks it). TrainingGameControl queues a wave's targets and hands
 /// each to setDummyObj when its show time comes; the range places it on a free spot (allDummy) and
-/// counts it until it is hit or lost (subObjNumber). When the wave is done the control calls
-/// setCanInitState and the range waits for the next wave (setRangeData, gameStart).
+/// counts it until it is hit or lost (subObjNumber). Once every spot is taken, or when the wave's
+/// targets are all gone (the control calls setCanInitState), the wave's clock runs and the control
+/// sets up the next wave (setRangeData, gameStart).
 /// </summary>
 [Serializable]
 public class RangeTarget : MonoBehaviour
@@ -36,12 +37,23 @@ public class RangeTarget : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Clears the range for a new wave: no target counted, every spot free, not started.
+	/// Readies the range for a new wave, not started: the spots whose targets are gone are free;
+	/// a target left from a wave that ran out of time keeps its spot and still counts, as the
+	/// control's count of targets left does.
 	/// </summary>
 	public virtual void setRangeData()
 	{
+		GameObject[] old = dummyObj;
 		dummyObj = new GameObject[(allDummy != null) ? allDummy.Length : 0];
 		objNumber = 0;
+		for (int i = 0; old != null && i < old.Length && i < dummyObj.Length; i++)
+		{
+			if (!isMoveTarget && old[i] != null && old[i].activeSelf)
+			{
+				dummyObj[i] = old[i];
+				objNumber++;
+			}
+		}
 		nextMoveDummy = 0;
 		isStart = false;
 		isInitState = false;
@@ -60,7 +72,7 @@ public class RangeTarget : MonoBehaviour
 		return isStart && !isInitState && !isPause;
 	}
 
-	/// <summary>True once the wave is done and the next one may be set up.</summary>
+	/// <summary>True once no more targets can come: the wave's clock runs and the next one may be set up.</summary>
 	public virtual bool canInitObject()
 	{
 		return isInitState && !isPause;
@@ -122,6 +134,12 @@ public class RangeTarget : MonoBehaviour
 		}
 		dummyObj[idx] = go;
 		objNumber++;
+		// A full range takes no more targets: the wave's clock runs from here (canInitObject),
+		// and the control ends the wave when its time is up, even with targets left.
+		if (!isMoveTarget && System.Array.TrueForAll(dummyObj, d => d == go || (d != null && d.activeSelf)))
+		{
+			isInitState = true;
+		}
 		return true;
 	}
 

@@ -53,5 +53,22 @@ namespace Tests
 			Assert.Contains("label " + Hud + "BulletA: 35/300", screens[1]);
 			Assert.StartsWith("GunShop", screens[2]);
 		}
+
+		[Fact]
+		public void AWaveThatFillsTheRangeEndsWhenItsTimeIsUp_EvenWithTargetsLeft()
+		{
+			string fire = Fire("WeaponFire") + "\nwait 2";
+			string output = HostRun.Run(HostRun.NewSaveFolder(), Menu,
+				"click LevelSelectRoot/Tabs/List/Level_1", "click LevelSelectRoot/Tabs/Play", "wait 8",
+				fire, "touch 185.8 162.4", "release", fire, "touch 291.4 162.4", "release", fire, "wait 5", "show",
+				"wait 22", "show");
+			string[] screens = output.Split("scene: ");
+			// Wave 1 (three targets on five spots) ends only when all are shot; wave 2 fills the
+			// range, so its 20 seconds run and the range moves on with its five targets unshot.
+			Assert.Contains("label " + Hud + "Wave: W:2", screens[1]);
+			Assert.Contains("label " + Hud + "Left: En:5", screens[1]);
+			Assert.Contains("label " + Hud + "Wave: W:1", screens[2]);
+			Assert.DoesNotContain("Left: En:5", screens[2]);
+		}
 	}
 }
