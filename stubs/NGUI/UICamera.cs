@@ -34,15 +34,7 @@ public class UICamera : MonoBehaviour
 	/// </summary>
 	public static bool Click(GameObject target)
 	{
-		if (!Reaches(target)) return false;
-
-		int previous = currentTouchID;
-		currentTouchID = -1;
-		target.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
-		target.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
-		target.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
-		currentTouchID = previous;
-		return true;
+		return Press(target, true) && Press(target, false);
 	}
 
 	/// <summary>
