@@ -25,7 +25,7 @@ namespace Host
 			}
 			Start(data);
 
-			if (files.Count == 0) return Run(Console.In);
+			if (files.Count == 0) Run(Console.In);
 			foreach (string f in files)
 			{
 				using (StreamReader r = new StreamReader(f))
@@ -33,6 +33,7 @@ namespace Host
 					if (Run(r) != 0 || EngineLoop.QuitRequested) break;
 				}
 			}
+			EngineLoop.Shutdown();
 			return 0;
 		}
 
@@ -47,7 +48,7 @@ namespace Host
 			EngineLoop.Step(1);
 		}
 
-		/// <summary>Reads commands until the input ends, `quit`, or the game quits.</summary>
+		/// <summary>Reads commands until the input ends (0), `quit` (1), or the game quits (0).</summary>
 		public static int Run(TextReader input)
 		{
 			string line;
@@ -57,7 +58,7 @@ namespace Host
 				if (w.Length == 0 || w[0].StartsWith("#")) continue;
 				try
 				{
-					if (w[0] == "quit") break;
+					if (w[0] == "quit") return 1;
 					Command(w);
 				}
 				catch (Exception e)
@@ -74,8 +75,12 @@ namespace Host
 			return float.Parse(s, CultureInfo.InvariantCulture);
 		}
 
+		/// <summary>The commands that reach the game as input: only after the Starts that are due.</summary>
+		static readonly string[] InputCommands = { "click", "press", "lift", "slide", "touch", "drag", "key" };
+
 		static void Command(string[] w)
 		{
+			if (Array.IndexOf(InputCommands, w[0]) >= 0) EngineLoop.RunDueStarts();
 			switch (w[0])
 			{
 				case "frames": EngineLoop.Step(int.Parse(w[1])); break;
@@ -125,6 +130,13 @@ namespace Host
 					break;
 				case "key":
 					EngineLoop.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), w[1], true));
+					EngineLoop.Step(1);
+					break;
+				case "home":
+					// The game sent to the background (the home key), then brought back.
+					EngineLoop.ApplicationPause(true);
+					EngineLoop.Step(1);
+					EngineLoop.ApplicationPause(false);
 					EngineLoop.Step(1);
 					break;
 				case "show": Show(); break;

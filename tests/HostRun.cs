@@ -50,6 +50,7 @@ namespace Tests
 			{
 				Host.Program.Start(saveFolder);
 				Host.Program.Run(new StringReader(string.Join("\n", commands)));
+				UnityEngine.EngineLoop.Shutdown();
 			}
 			finally
 			{

@@ -203,7 +203,7 @@ namespace Tests
 		{
 			string output = Play("wait 5", "click GameUI/Game/PauseButton", "show", "wait 10", "show",
 				"click GameUI/Pause/PausePanel/Option", "show", "click GameUI/OptionPanel/Back",
-				"click GameUI/Pause/PausePanel/Resume", "wait 5", "show",
+				"click GameUI/Pause/PausePanel/Resume", "wait 5", "show", "home", "show", "click GameUI/Pause/PausePanel/Resume",
 				"click GameUI/Game/PauseButton", "click GameUI/Pause/PausePanel/Exit", "wait 8", "show",
 				"click " + Result + "LevelSelect", "wait 3", "show");
 			string[] screens = output.Split("scene: ");
@@ -214,8 +214,11 @@ namespace Tests
 			Assert.DoesNotContain("button GameUI/Pause/PausePanel/Resume", screens[3]);
 			Assert.DoesNotContain("button GameUI/Pause/PausePanel/Resume", screens[4]);
 			Assert.True(int.Parse(Value(screens[4], "GameUI/Game/HP/Value")) < int.Parse(hp));
-			Assert.Contains("button " + Result + "Retry", screens[5]);
-			Assert.StartsWith("GameLevelSelect", screens[6]);
+			// Sent to the background mid-mission, the game comes back paused.
+			Assert.Contains("button GameUI/Pause/PausePanel/Resume", screens[5]);
+			Assert.Contains("clicked GameUI/Pause/PausePanel/Resume", screens[5]);
+			Assert.Contains("button " + Result + "Retry", screens[6]);
+			Assert.StartsWith("GameLevelSelect", screens[7]);
 		}
 
 		[Fact]

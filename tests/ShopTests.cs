@@ -83,11 +83,11 @@ namespace Tests
 		[Fact]
 		public void PurchasesUpgradesAndSuppliesComeBackAtTheNextStart()
 		{
+			// The game quits in the shop: the engine's shutdown ends the shop's scene, which saves.
 			string save = HostRun.NewSaveFolder();
 			HostRun.Run(save, Open, "click " + Shop + "Info/Supply/BuyAmmo",
 				"click " + Shop + "Info/Button2", "click " + Up + "Upgrade", "click " + Up + "Back",
-				"click " + Shop + "Tabs/TabThrowable", "click " + Items + "Item_2_01", "click " + Shop + "Info/Button1",
-				"click " + Shop + "Back", "wait 2");
+				"click " + Shop + "Tabs/TabThrowable", "click " + Items + "Item_2_01", "click " + Shop + "Info/Button1");
 			string output = HostRun.Run(save, Open, "show", "click " + Shop + "Tabs/TabThrowable", "show");
 			string[] screens = output.Split("scene: ");
 			Assert.Contains("label " + Shop + "Cash: 460", screens[1]);

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.IO;
 using Xunit;
 
@@ -19,6 +20,17 @@ namespace Tests
 			Assert.Contains("clicked MenuRoot/MainPanel/Help", output);
 			Assert.Contains("button MenuRoot/HelpPanel/Back", screens[3]);
 			Assert.DoesNotContain("MenuRoot/MainPanel/Play", screens[3]);
+
+			// A click on each frame from the touch on (a click runs a frame): none gets in while the
+			// menu shows it is loading (its Start locks the clicks); the first after that opens the
+			// options page.
+			List<string> clicks = new List<string> { "touch 10 10", "release" };
+			for (int i = 0; i < 80; i++) clicks.AddRange(new[] { "show", "click MenuRoot/MainPanel/Option" });
+			output = HostRun.Run(HostRun.NewSaveFolder(), clicks.ToArray());
+			string before = output.Substring(0, output.IndexOf("clicked MenuRoot/MainPanel/Option"));
+			Assert.Contains("Loading...", before);
+			Assert.DoesNotContain("Loading...", before.Substring(before.LastIndexOf("scene: ")));
+			Assert.Contains("button MenuRoot/OptionPanel/Accept", output);
 		}
 
 		const string Menu = "touch 100 100\nrelease\nwait 2";

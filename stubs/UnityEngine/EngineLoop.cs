@@ -660,6 +660,36 @@ namespace UnityEngine
 			}
 		}
 
+		/// <summary>Runs the Starts that are due, as a frame does before any input reaches the scripts.</summary>
+		public static void RunDueStarts()
+		{
+			inFrame = true;
+			try { RunStarts(); }
+			finally { inFrame = false; }
+		}
+
+		/// <summary>An engine message (OnApplicationPause, OnApplicationQuit) to every live behaviour.</summary>
+		static void SendToLive(string message, params object[] args)
+		{
+			Type[] types = Array.ConvertAll(args, a => a.GetType());
+			foreach (MonoBehaviour mb in behaviours.ToArray())
+			{
+				if (mb.live && !mb.destroyed) Call(mb, CoreTypes.FindLifecycle(mb.GetType(), message, types), args);
+			}
+		}
+
+		/// <summary>The game sent to the background (true) or brought back (false).</summary>
+		public static void ApplicationPause(bool paused) { SendToLive("OnApplicationPause", paused); }
+
+		/// <summary>The engine's quit: OnApplicationQuit, then every object destroyed (OnDisable,
+		/// OnDestroy), then PlayerPrefs written.</summary>
+		public static void Shutdown()
+		{
+			SendToLive("OnApplicationQuit");
+			foreach (GameObject root in Roots) DestroyNow(root);
+			PlayerPrefs.Save();
+		}
+
 		// ---- input from the host ----
 
 		public static void TouchDown(float x, float y) { Input.Feed(TouchPhase.Began, x, y); }
