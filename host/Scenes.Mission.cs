@@ -265,11 +265,11 @@ namespace Host
 
 		static GameResultHandler ResultPage(Transform root, GameControl game, GamePauseHandler pause)
 		{
-			GameObject resultObj = Obj("Result", root);
-			GameResultHandler result = resultObj.AddComponent<GameResultHandler>();
+			// The handler sits on the page that it shows and hides: hidden, it runs no Start or Update.
+			GameObject panel = Obj("Panel", Obj("Result", root).transform);
+			GameResultHandler result = panel.AddComponent<GameResultHandler>();
 			result.gameControl = game;
 			result.gamePauseHandler = pause;
-			GameObject panel = Obj("Panel", resultObj.transform);
 			result.resultPanel = panel.AddComponent<UIPanel>();
 			result.StageNameText = Label(panel.transform, "Stage");
 			result.GameResultText = Label(panel.transform, "Title", "Result");
@@ -287,21 +287,21 @@ namespace Host
 			for (int i = 0; i < 3; i++) result.Stars[i] = Sprite(stars.transform, "Star" + (i + 1));
 			result.Alerts[0] = Sprite(panel.transform, "AmmoAlert", "icon_alert");
 			result.Alerts[1] = Sprite(panel.transform, "GunAlert", "icon_alert");
-			Button(panel.transform, "Retry", resultObj, "OnClickRetry");
-			result.PlayNextButton = Button(panel.transform, "Next", resultObj, "OnClickPlay").GetComponent<UIButton>();
-			Button(panel.transform, "LevelSelect", resultObj, "openLevelSelect");
-			Button(panel.transform, "Store", resultObj, "openStore");
-			result.BuyAmmoButton = Button(panel.transform, "BuyAmmo", resultObj, "OnClickBuy").GetComponent<UIButton>();
+			Button(panel.transform, "Retry", panel, "OnClickRetry");
+			result.PlayNextButton = Button(panel.transform, "Next", panel, "OnClickPlay").GetComponent<UIButton>();
+			Button(panel.transform, "LevelSelect", panel, "openLevelSelect");
+			Button(panel.transform, "Store", panel, "openStore");
+			result.BuyAmmoButton = Button(panel.transform, "BuyAmmo", panel, "OnClickBuy").GetComponent<UIButton>();
+			panel.SetActive(false);
 			return result;
 		}
 
 		static GameStoreHandler StorePage(Transform root, GameControl game, GameResultHandler result)
 		{
-			GameObject storeObj = Obj("Store", root);
-			GameStoreHandler store = storeObj.AddComponent<GameStoreHandler>();
+			GameObject panel = Obj("Panel", Obj("Store", root).transform);
+			GameStoreHandler store = panel.AddComponent<GameStoreHandler>();
 			store.gameControl = game;
 			store.gameResultHandler = result;
-			GameObject panel = Obj("Panel", storeObj.transform);
 			store.storePanel = panel.AddComponent<UIPanel>();
 			store.board_Cash = Label(panel.transform, "Cash");
 			for (int i = 0; i < store.GameStoreScripts.Length; i++)
@@ -310,13 +310,13 @@ namespace Host
 				GunShopSubInfo sub = row.AddComponent<GunShopSubInfo>();
 				sub.AmmoSprite = Sprite(row.transform, "AmmoIcon");
 				sub.AmmoText = Label(row.transform, "Ammo");
-				sub.BuyButton = Button(row.transform, "BuyAmmo", storeObj, "OnClickBuyAmmo").GetComponent<UIButton>();
+				sub.BuyButton = Button(row.transform, "BuyAmmo", panel, "OnClickBuyAmmo").GetComponent<UIButton>();
 				sub.BuyText = Label(sub.BuyButton.transform, "Price");
 				store.GameStoreScripts[i] = sub;
 			}
-			store.nextButton = Button(panel.transform, "Play", storeObj, "OnClickPlay").GetComponent<UIButton>();
-			Button(panel.transform, "Back", storeObj, "OnClikBack");
-			store.freeAmmoButton = Button(panel.transform, "FreeAmmo", storeObj, "OnClickFreeAmmo").GetComponent<UIButton>();
+			store.nextButton = Button(panel.transform, "Play", panel, "OnClickPlay").GetComponent<UIButton>();
+			Button(panel.transform, "Back", panel, "OnClikBack");
+			store.freeAmmoButton = Button(panel.transform, "FreeAmmo", panel, "OnClickFreeAmmo").GetComponent<UIButton>();
 			panel.SetActive(false);
 			return store;
 		}

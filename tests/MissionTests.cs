@@ -204,6 +204,7 @@ namespace Tests
 			string output = Play("wait 5", "click GameUI/Game/PauseButton", "show", "wait 10", "show",
 				"click GameUI/Pause/PausePanel/Option", "show", "click GameUI/OptionPanel/Back",
 				"click GameUI/Pause/PausePanel/Resume", "wait 5", "show", "home", "show", "click GameUI/Pause/PausePanel/Resume",
+				"key Escape", "wait 3", "show", "click GameUI/Pause/PausePanel/Resume", "wait 2", "show",
 				"click GameUI/Game/PauseButton", "click GameUI/Pause/PausePanel/Exit", "wait 8", "show",
 				"click " + Result + "LevelSelect", "wait 3", "show");
 			string[] screens = output.Split("scene: ");
@@ -217,36 +218,47 @@ namespace Tests
 			// Sent to the background mid-mission, the game comes back paused.
 			Assert.Contains("button GameUI/Pause/PausePanel/Resume", screens[5]);
 			Assert.Contains("clicked GameUI/Pause/PausePanel/Resume", screens[5]);
-			Assert.Contains("button " + Result + "Retry", screens[6]);
-			Assert.StartsWith("GameLevelSelect", screens[7]);
+			// The back key during play opens the pause page and nothing else; Resume plays on.
+			Assert.StartsWith("Stage_Dust_Static_001", screens[6]);
+			Assert.Contains("button GameUI/Pause/PausePanel/Resume", screens[6]);
+			Assert.DoesNotContain(Result, screens[6]);
+			Assert.DoesNotContain("button GameUI/Pause/PausePanel/Resume", screens[7]);
+			Assert.Contains("button " + Result + "Retry", screens[8]);
+			Assert.StartsWith("GameLevelSelect", screens[9]);
 		}
 
 		[Fact]
 		public void Job14_TheWinPaysAndSavesItsRewardAndOpensTheNextLevel_ResultButtonsLeadOn()
 		{
-			string output = Play(Concat(WinMission(), new[] { "show", "prefs", "click " + Result + "Next", "wait 3", "show" }));
+			string output = Play(Concat(WinMission(), new[] { "show", "prefs", "click " + Result + "BuyAmmo", "show",
+				"key Escape", "click " + Result + "Next", "wait 3", "show" }));
 			string[] screens = output.Split("scene: ");
 			string result = screens[1];
 			int total = int.Parse(Value(result, Result + "Cash/Total"));
 			Assert.Equal(int.Parse(Value(result, Result + "Cash/Value")) + int.Parse(Value(result, Result + "Cash/Bonus")), total);
 			Assert.True(int.Parse(Value(result, Result + "Score/Score")) > 0);
 			Assert.Contains("int Cash = " + (2000 + total), output);
+			// The store shows the cash with the reward; its back key returns to the result.
+			Assert.Contains("label GameUI/Store/Panel/Cash: " + (2000 + total) + "\n", screens[2]);
 			// Mission 1-1 keeps its star and score; 1-2 is open.
 			Assert.Matches("CampaignLevelData = 1,0,0\\|1,1,\\d+;1,0,0", output);
-			Assert.StartsWith("Stage_Jungle_Static_001", screens[2]);
-			Assert.Contains("Mission 1-2", screens[2]);
+			Assert.StartsWith("Stage_Jungle_Static_001", screens[3]);
+			Assert.Contains("Mission 1-2", screens[3]);
 
 			string retry = Play("wait 60", "click " + Result + "Retry", "wait 3", "show");
 			Assert.Contains("Stage_Dust_Static_001\nlabel GameUI/MissionTips/Panel/Stage: [FFCC00]Mission 1-1[-]", retry);
 			string store = Play("wait 60", "click " + Result + "Store", "wait 3", "show");
 			Assert.Contains("scene: GunShop", store);
 			// The lost mission keeps its unspent rounds; the store refills them for cash.
-			string ammo = Play("wait 60", "click " + Result + "BuyAmmo", "show", "click GameUI/Store/Panel/Supply1/BuyAmmo", "show");
+			string ammo = Play("wait 60", "click " + Result + "BuyAmmo", "show", "click GameUI/Store/Panel/Supply1/BuyAmmo", "show",
+				"key Escape", "key Escape", "wait 3", "show");
 			screens = ammo.Split("scene: ");
 			Assert.Contains("label GameUI/Store/Panel/Supply1/Ammo: 120/240", screens[1]);
 			Assert.Contains("label GameUI/Store/Panel/Cash: 2000", screens[1]);
 			Assert.Contains("label GameUI/Store/Panel/Supply1/Ammo: 240/240", screens[2]);
 			Assert.Contains("label GameUI/Store/Panel/Cash: 1760", screens[2]);
+			// The back key: from the store to the result, from the result to the level select.
+			Assert.StartsWith("GameLevelSelect", screens[3]);
 		}
 	}
 }
