@@ -37,9 +37,9 @@ public class RangeTarget : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Readies the range for a new wave, not started: the spots whose targets are gone are free;
-	/// a target left from a wave that ran out of time keeps its spot and still counts, as the
-	/// control's count of targets left does.
+	/// Readies the range for a new wave, not started: the spots whose targets are gone or dead
+	/// are free; a live target left from a wave that ran out of time keeps its spot and still
+	/// counts, as the control's count of targets left does.
 	/// </summary>
 	public virtual void setRangeData()
 	{
@@ -48,7 +48,7 @@ public class RangeTarget : MonoBehaviour
 		objNumber = 0;
 		for (int i = 0; old != null && i < old.Length && i < dummyObj.Length; i++)
 		{
-			if (!isMoveTarget && old[i] != null && old[i].activeSelf)
+			if (!isMoveTarget && inPlay(old[i]))
 			{
 				dummyObj[i] = old[i];
 				objNumber++;
@@ -105,8 +105,8 @@ public class RangeTarget : MonoBehaviour
 		{
 			for (int i = 0; i < allDummy.Length; i++)
 			{
-				// A spot is free again once its target was destroyed (hit) or hidden.
-				if (dummyObj[i] == null || !dummyObj[i].activeSelf)
+				// A spot is free again once its target died (hit), was destroyed or hidden.
+				if (!inPlay(dummyObj[i]))
 				{
 					idx = i;
 					break;
@@ -136,11 +136,25 @@ public class RangeTarget : MonoBehaviour
 		objNumber++;
 		// A full range takes no more targets: the wave's clock runs from here (canInitObject),
 		// and the control ends the wave when its time is up, even with targets left.
-		if (!isMoveTarget && System.Array.TrueForAll(dummyObj, d => d == go || (d != null && d.activeSelf)))
+		if (!isMoveTarget && System.Array.TrueForAll(dummyObj, d => d == go || inPlay(d)))
 		{
 			isInitState = true;
 		}
 		return true;
+	}
+
+	/// <summary>
+	/// A placed target still in play: there, shown and alive. A shot target plays its death for a
+	/// while before ModelHP destroys it; it is out of play from the shot on.
+	/// </summary>
+	private static bool inPlay(GameObject go)
+	{
+		if (go == null || !go.activeSelf)
+		{
+			return false;
+		}
+		ModelHP hp = go.GetComponent<ModelHP>();
+		return hp == null || hp.hp > 0f;
 	}
 
 	/// <summary>One placed target was hit or got away.</summary>

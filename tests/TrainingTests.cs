@@ -55,13 +55,12 @@ namespace Tests
 		}
 
 		[Fact]
-		public void AWaveThatFillsTheRangeEndsWhenItsTimeIsUp_EvenWithTargetsLeft()
+		public void AWaveThatFillsTheRangeEndsWhenItsTimeIsUp_EvenWithTargetsLeft_OrWhenAllAreShot()
 		{
 			string fire = Fire("WeaponFire") + "\nwait 2";
-			string output = HostRun.Run(HostRun.NewSaveFolder(), Menu,
-				"click LevelSelectRoot/Tabs/List/Level_1", "click LevelSelectRoot/Tabs/Play", "wait 8",
-				fire, "touch 185.8 162.4", "release", fire, "touch 291.4 162.4", "release", fire, "wait 5", "show",
-				"wait 22", "show");
+			string firstWave = string.Join("\n", Menu, "click LevelSelectRoot/Tabs/List/Level_1", "click LevelSelectRoot/Tabs/Play",
+				"wait 8", fire, "touch 185.8 162.4", "release", fire, "touch 291.4 162.4", "release", fire, "wait 5", "show");
+			string output = HostRun.Run(HostRun.NewSaveFolder(), firstWave, "wait 22", "show");
 			string[] screens = output.Split("scene: ");
 			// Wave 1 (three targets on five spots) ends only when all are shot; wave 2 fills the
 			// range, so its 20 seconds run and the range moves on with its five targets unshot.
@@ -69,6 +68,14 @@ namespace Tests
 			Assert.Contains("label " + Hud + "Left: En:5", screens[1]);
 			Assert.Contains("label " + Hud + "Wave: W:1", screens[2]);
 			Assert.DoesNotContain("Left: En:5", screens[2]);
+
+			// The targets shot in wave 1 free their spots at once: wave 2's five all come out, and
+			// shot one a spot they clear the wave well before its time is up.
+			string sweep = "";
+			foreach (string x in new[] { "238.57", "185.8", "291.4", "133", "344.2" })
+				sweep += "touch " + x + " 162.4\nrelease\n" + Fire("WeaponFire") + "\nwait 1\n";
+			output = HostRun.Run(HostRun.NewSaveFolder(), firstWave, sweep, "show");
+			Assert.Contains("label " + Hud + "Wave: W:1", output.Split("scene: ")[2]);
 		}
 	}
 }
