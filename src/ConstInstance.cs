@@ -1360,8 +1360,8 @@ public class ConstInstance : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Goes through the achievements before the game service shows them and logs the ones the
-	/// records have reached. The build has no service ids for them, so none is sent.
+	/// Goes through the achievements before the game service shows them and reports each tier
+	/// that the records have reached to the service.
 	/// </summary>
 	public static void checkAllArchievements()
 	{
@@ -1372,9 +1372,13 @@ public class ConstInstance : MonoBehaviour
 			for (int tier = 0; tier < 3; tier++)
 			{
 				int id = row * 3 + tier;
-				if (value >= LevelData.getAchieveimentTargetValue(id) && Debug.isDebugBuild)
+				if (value >= LevelData.getAchieveimentTargetValue(id))
 				{
-					Debug.Log("ConstInstance checkAllArchievements reached " + LevelData.getAchieveimentName(id));
+					if (Debug.isDebugBuild)
+					{
+						Debug.Log("ConstInstance checkAllArchievements reached " + LevelData.getAchieveimentName(id));
+					}
+					PlayGameServices.unlockAchievement(LevelData.Archievement_Service_ID[id]);
 				}
 			}
 		}

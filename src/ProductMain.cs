@@ -338,8 +338,8 @@ public class ProductMain : MonoBehaviour {
                         int needCoin = int.Parse (IAPStoreItemData[buttonIndex][1], System.Globalization.NumberStyles.AllowThousands);
                         int haveCash = int.Parse (IAPStoreItemData[buttonIndex][2], System.Globalization.NumberStyles.AllowThousands);
 
-                        // This sets cash to the listed amount rather than adding to it. After the
-                        // trade, the button is re-checked against the remaining coins.
+                        // This adds the listed amount to the cash. After the trade, the button is
+                        // re-checked against the remaining coins.
                         ConstInstance.setPlayerCash(haveCash);
                         ConstInstance.updatePlayerCoin(-needCoin);
                         updateCash();

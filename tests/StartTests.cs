@@ -116,6 +116,10 @@ namespace Tests
 			Assert.Contains("label MenuRoot/AchievementPanel/Coin: 1860", first);
 			Assert.Contains("PlayGameServices.showLeaderboards: not signed in", first);
 			Assert.Contains("PlayGameServices.showAchievements: not signed in", first);
+			// The tiers that the records reach (headshots 10; throwable kills 5, 25, 100) are
+			// reported to the service, which answers each as failed: nobody is signed in.
+			Assert.Equal(4, first.Split("PlayGameServices.unlockAchievement(").Length - 1);
+			Assert.Equal(4, first.Split("MyGPGSEventListener.unlockAchievementFailedEvent(").Length - 1);
 			Assert.Contains("button MenuRoot/MainPanel/Play", first.Substring(first.LastIndexOf("scene: ")));
 
 			string second = HostRun.Run(save, Menu, "click MenuRoot/MainPanel/GameCenter", "show");

@@ -1,7 +1,8 @@
 // Stands in for the Google Play game services plug-in (PlayGameServices, GPGPlayerInfo and the
 // GPGSEventListener base of src/MyGPGSEventListener.cs). Nobody is ever signed in: the licence
-// check fails and sign-in fails, the cloud data cannot be loaded, and the achievement and
-// leaderboard screens show nothing (a log line says so). Answers come on the next engine frame.
+// check fails and sign-in fails, the cloud data cannot be loaded, an achievement cannot be
+// unlocked, and the achievement and leaderboard screens show nothing (a log line says so).
+// Answers come on the next engine frame.
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
@@ -40,6 +41,12 @@ public static class PlayGameServices
 	public static void showAchievements()
 	{
 		Debug.Log("PlayGameServices.showAchievements: not signed in");
+	}
+
+	public static void unlockAchievement(string achievementId, bool showsCompletionNotification = true)
+	{
+		Debug.Log("PlayGameServices.unlockAchievement(\"" + achievementId + "\"): not signed in");
+		PluginEventRunner.ToListeners<GPGSEventListener>(l => l.unlockAchievementFailedEvent(achievementId, "not signed in"));
 	}
 
 	public static void loadCloudDataForKey(int key, bool useRemoteDataForConflictResolution)
@@ -88,6 +95,7 @@ public class GPGSEventListener : MonoBehaviour
 
 	public virtual void unlockAchievementFailedEvent(string achievementId, string error)
 	{
+		Debug.Log(GetType().Name + ".unlockAchievementFailedEvent(\"" + achievementId + "\"): " + error);
 	}
 
 	public virtual void unlockAchievementSucceededEvent(string achievementId, bool newlyUnlocked)
