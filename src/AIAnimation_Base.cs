@@ -160,8 +160,11 @@ public class AIAnimation_Base : MonoBehaviour
 
     public virtual void CrossFadeDeath(float crossFadeTime)
     {
-        // Unlike playDeath, this has no -1 or empty-list check.
-        this.modelAnimation.Play((string)stateName[deadAction + UnityEngine.Random.Range(0, 2)], crossFadeTime);
+        // Like playDeath, -1 or an empty name list skips the death animation.
+        if (this.deadAction != -1 && stateName.Count > 0)
+        {
+            this.modelAnimation.Play((string)stateName[deadAction + UnityEngine.Random.Range(0, 2)], crossFadeTime);
+        }
     }
 
     public virtual bool isPlaying()
