@@ -1068,7 +1068,6 @@ public class AI_Base : MonoBehaviour {
 			else
 			{
 				controller.Move(motion * Time.deltaTime	);
-				transform.position = transform.position - motion.y * (Physics.gravity) * Time.deltaTime	;
 			}
 		}
 		else
