@@ -58,8 +58,7 @@ public class AI_CIVILIAN_MOVING : AI_CIVILIAN_BASE
 		{
 			action_time += Time.deltaTime;
 			action_totaltime += Time.deltaTime;
-			// After the last action, attackCount grows, but action_index is never reset, so only
-			// the first pass plays the actions.
+			// After the last action, attackCount grows and action_index restarts for the next pass.
 			if (action_index < AI_Attack_Action.length)
 			{
 				int num = action_status;
@@ -73,8 +72,8 @@ public class AI_CIVILIAN_MOVING : AI_CIVILIAN_BASE
 					tempArray = (UnityScript.Lang.Array)attackAction;
 					temp_attack_action = (float[])tempArray.ToBuiltin(typeof(float));
 					// The first action's animation was already started when arriving, so it is not
-					// replayed.
-					if (action_index != 0)
+					// replayed on the first pass.
+					if (action_index != 0 || attackCount > 0)
 					{
 						aiAnimation.Play(aiAnimation.getState((int)temp_attack_action[0]));
 					}
@@ -102,6 +101,7 @@ public class AI_CIVILIAN_MOVING : AI_CIVILIAN_BASE
 			else
 			{
 				attackCount++;
+				action_index = 0;
 			}
 		}
 		else if (!aiAnimation.isPlaying())
