@@ -334,6 +334,7 @@ public class AI_ENEMY_LIFT : AI_ENEMY_BASE
 		else
 		{
 			EnemyWayPoint enemyWayPoint = FindNext(enemyWayPointID, enemyWayPointStepID);
+			isDodge = false;
 			// Only a real (non-zero id) dodge waypoint moves the lift; any other result still
 			// leads to DODGE, which then reloads in place.
 			if (enemyWayPoint.pointID != 0 && enemyWayPoint.flag_Dodge_Setting == EnemyWayPoint.DODGE_SETTING_DODGE)
