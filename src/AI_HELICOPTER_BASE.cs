@@ -401,7 +401,7 @@ public class AI_HELICOPTER_BASE : AI_Base
 				// In the last autoRotationTime seconds of the clip the helicopter turns smoothly
 				// toward the target instead of copying the path rotation, so it ends facing the
 				// player. This dereferences target whenever targetRotation is set.
-				if (animationTarget.clip.length - animationTarget[AnimationClipName].time < autoRotationTime)
+				if (animationTarget[AnimationClipName].length - animationTarget[AnimationClipName].time < autoRotationTime)
 				{
 					SmoothLookAt(target.position);
 				}
