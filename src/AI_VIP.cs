@@ -69,7 +69,7 @@ public class AI_VIP : AI_HOSTAGE_BASE
 		
 		//取起始點
 		if(!start_point){
-			start_point = GameObject.FindWithTag("Vip_Start_Point").transform;
+			start_point = FindTaggedTransform("Vip_Start_Point");
 		}
 		if(start_point){
 			start_point_X = start_point.position.x;
@@ -77,7 +77,7 @@ public class AI_VIP : AI_HOSTAGE_BASE
 		
 		//取左界
 		if(!left_bound){
-			left_bound = GameObject.FindWithTag("Vip_Left_Bound").transform;
+			left_bound = FindTaggedTransform("Vip_Left_Bound");
 		}
 		if(left_bound){
 			left_bound_X = left_bound.position.x;
@@ -85,7 +85,7 @@ public class AI_VIP : AI_HOSTAGE_BASE
 		
 		//取右界
 		if(!right_bound){
-			right_bound = GameObject.FindWithTag("Vip_Right_Bound").transform;
+			right_bound = FindTaggedTransform("Vip_Right_Bound");
 		}
 		if(right_bound){
 			right_bound_X = right_bound.position.x;
@@ -93,7 +93,7 @@ public class AI_VIP : AI_HOSTAGE_BASE
 		
 		//取逃走點
 		if(!escapt_point){
-			escapt_point = GameObject.FindWithTag("Vip_Escapt_Point").transform;
+			escapt_point = FindTaggedTransform("Vip_Escapt_Point");
 		}
 		if(escapt_point){
 			// The escape point is placed Escort_Distance beyond the left bound. With left bound 5
@@ -107,7 +107,7 @@ public class AI_VIP : AI_HOSTAGE_BASE
 		}
 		//取離場點
 		if(!exit_point){
-			exit_point = GameObject.FindWithTag("Vip_Exit_Point").transform;
+			exit_point = FindTaggedTransform("Vip_Exit_Point");
 		}
 		if(exit_point){
 			// The exit point is always 8 units past the escape point, so the walk after escaping
@@ -186,6 +186,12 @@ public class AI_VIP : AI_HOSTAGE_BASE
 		}
 	}
 	
+	private static Transform FindTaggedTransform(string tag)
+	{
+		GameObject _go = GameObject.FindWithTag(tag);
+		return _go ? _go.transform : null;
+	}
+	
 	public override void doStart ()
 	{
 		isStart = true;
@@ -228,9 +234,9 @@ public class AI_VIP : AI_HOSTAGE_BASE
      			target_waypointPosition = _transform.position;
 			target_waypointPosition.x = escapt_point_X;
 			ai_status = STATUS_FORWARD;
-			// This reads the HIT_TIME_RUN item as a speed, while isWalking false matches the
+			// This reads the run speed item, while isWalking false matches the
 			// running state.
-			speed = temp_data[ITEM_ID_HIT_TIME_RUN];			
+			speed = temp_data[ITEM_ID_FORWARD_SPEED_RUN];			
 			isWalking = false;
 			targetedStatus = TARGET_AVAILABLE;
 			// The game starts only after the wave animation ends, when the VIP becomes a target.
