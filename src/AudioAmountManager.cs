@@ -166,7 +166,7 @@ public class AudioAmountManager : MonoBehaviour
 			AudioAmountManager.instance.MusicVolume = asobj.volume;
 		}
 		AudioAmountManager.instance.MusicLoop = isloop;
-		AudioAmountManager.instance.MusicAS.volume = AudioAmountManager.instance.ManagerMusicVolume * asobj.volume;
+		AudioAmountManager.instance.MusicAS.volume = AudioAmountManager.instance.ManagerMusicVolume * AudioAmountManager.instance.MusicVolume;
 		// Replaying the same clip does not restart it; it only resumes when stopped or paused.
 		if (AudioAmountManager.instance.MusicAS.clip != clip) {
 			AudioAmountManager.instance.MusicAS.clip = clip;
@@ -452,14 +452,15 @@ public class AudioAmountManager : MonoBehaviour
                     break;
                 }
        			as2 = AudioAmountManager.instance.fixedASArray[j] as AudioSource;
-                // Only the array slots are swapped; as1 keeps the original item at i, so later
-                // comparisons in this pass use the old value.
+                // The array slots are swapped and as1 follows the item now at i, so later
+                // comparisons in this pass use the current minimum.
                 if(as1.priority>as2.priority){
                     AudioSource swapp=as2;
                     AudioAmountManager.instance.fixedASArray[j]=AudioAmountManager.instance.fixedASArray[i];
                     as2.name="MySound"+i+"_"+as2.priority;
                     AudioAmountManager.instance.fixedASArray[i]=swapp;
                     as1.name="MySound"+j+"_"+as1.priority;
+                    as1=swapp;
                 }
                 j+=1;
                 if(j>=AudioAmountManager.instance.fixedASArray.length){
