@@ -100,9 +100,8 @@ public class AudioDynamicObject : AudioObject
 
 	public virtual AudioSource PlaySound (int idx, int priority, AudioPriorityKind kind_, bool is_break)
 	{
-		// The priority and kind_ arguments are not used; the component's own Priority and Kind are
-		// forwarded.
-		return this.PlaySound(idx, this.Priority, this.Kind, is_break, this.Volume);
+		// The given priority and kind_ are forwarded with the component's own Volume.
+		return this.PlaySound(idx, priority, kind_, is_break, this.Volume);
 	}
 	
 	public virtual AudioSource PlaySound (
