@@ -13,7 +13,7 @@ public class ColliderResize : MonoBehaviour {
 	}
 	public void Start(){
 		// Scales the collider from the 1138-pixel base to the current screen, e.g. on a 2276-wide
-		// screen the width doubles. The else branch scales the centre by width and the size by
+		// screen the width doubles. The else branch scales the centre and the size by
 		// height.
 		if(Relative_ScreenWidth){
 			var Relative_X= mcollider.center.x*Screen.width/Base_ScreenSize;
@@ -26,7 +26,7 @@ public class ColliderResize : MonoBehaviour {
 			mcollider.size = size;
 		}
 		else{
-			var Relative_Y= mcollider.center.y*Screen.width/Base_ScreenSize;
+			var Relative_Y= mcollider.center.y*Screen.height/Base_ScreenSize;
 			Vector3 center = mcollider.center;
 			center.y = Relative_Y;
 			mcollider.center = center;
