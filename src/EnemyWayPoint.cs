@@ -386,7 +386,7 @@ public class EnemyWayPoint : MonoBehaviour
 					startPoint.TwoWay_Support = true;
 					startPoint.TwoWay_Support_matchPoint = getPointIdx (point);
 					point.TwoWay_Support_matchPoint = getPointIdx (startPoint);
-				} else if ((point.stepID == 0 && !FindEnd (point.pointID).TwoWay_Support) || point.stepID != 0) { 
+				} else if ((point.stepID == 0 && (FindEnd (point.pointID) == null || !FindEnd (point.pointID).TwoWay_Support)) || point.stepID != 0) { 
 					if (UnityEngine.Debug.isDebugBuild) {
 						UnityEngine.Debug.LogError (point.name + "-> cannot set TwoWay_Support to true!!!");
 					}
