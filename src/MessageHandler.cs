@@ -171,11 +171,11 @@ public class MessageHandler : MonoBehaviour
 		
 		if(hasNewMessage){
 			if(MessageCount>0){
-				MessageQueue[MessageIndex] = message; 
 				MessageIndex--;
 				// Adding MaxMessageCount before the modulo keeps the index from going negative,
 				// e.g. 0 becomes 19.
 				MessageIndex = (MessageIndex + MaxMessageCount) % MaxMessageCount;
+				message = MessageQueue[MessageIndex];
 				MessageCount--;
 				
 				if(MessageCount==0){
