@@ -228,7 +228,11 @@ public class ModelAnimation : MonoBehaviour
 			{
 				AnimationState setAniState = animation[savePlayAni.aniList[i]];
 				
-				if(setAniState!=null)
+				if(setAniState==null)
+				{
+					++cntStop;
+				}
+				else
 				{
 					
 					// Only Once, Default and Clamp clips can end on their own; looping modes count
@@ -532,7 +536,7 @@ public class ModelAnimation : MonoBehaviour
 						continue;
 					}
 				}
-				else if(animation[savePlayAni.aniList[i]].enabled==true)
+				else if(animation[savePlayAni.aniList[i]]!=null && animation[savePlayAni.aniList[i]].enabled==true)
 				{
 					if(animation[savePlayAni.aniList[i]].blendMode==AnimationBlendMode.Blend)
 					{
