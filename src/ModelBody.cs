@@ -78,7 +78,7 @@ public class ModelBody : MonoBehaviour
 				string[] strs = parts.name.ToString().Split(new char[]{'_'});
 				// 공통
 	
-				if(strs.Length > 0)
+				if(strs.Length > 0 && strs[0].Contains("Head"))
 				{
 					// 캐릭터 구분
 					if(strs[0].Contains("Head"))
