@@ -116,14 +116,12 @@ public class ModelBodyAnimator : MonoBehaviour
 					
 					//hit collider
 					string[] splitName = tmpObj.name.ToString().Split("_"[0]);
-					if(splitName.Length > 0) {
-						if(splitName[0].Contains("Head")) {
-							headObj = tmpObj;
-							// Comparing first avoids a write when the head already uses the chosen
-							// material.
-							if(headObj.renderer.sharedMaterial != node.headMaterials[textutrIndex]) {
-								headObj.renderer.sharedMaterial = node.headMaterials[textutrIndex];
-							}
+					if(splitName.Length > 0 && splitName[0].Contains("Head")) {
+						headObj = tmpObj;
+						// Comparing first avoids a write when the head already uses the chosen
+						// material.
+						if(headObj.renderer.sharedMaterial != node.headMaterials[textutrIndex]) {
+							headObj.renderer.sharedMaterial = node.headMaterials[textutrIndex];
 						}
 					} else {
 	                    if (node.equipMaterials.Length > 0)
