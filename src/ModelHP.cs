@@ -248,9 +248,9 @@ public class ModelHP : MonoBehaviour
 		// 狀態
         if (!canbeHurt)
 		{
-            // An invulnerable model reports true, as if the hit killed it, but its HP is left
+            // An invulnerable model reports false, as the hit did not kill it, and its HP is left
             // untouched.
-            return true;
+            return false;
 		}
         // HP below 0.5 counts as already dead: the hit is ignored and false is returned, so one
         // death is reported only once.
