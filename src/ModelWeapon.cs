@@ -239,7 +239,7 @@ using UnityScript.Lang;
 		public override void FireGrenade(int _damage, Vector3 target_pos)
 		{
 			GameObject clone_Grenade = null;
-			Vector3 position = dummyGrenade.transform.position;
+			Vector3 position = dummyGrenade ? dummyGrenade.transform.position : Vector3.zero;
 			if(goGrenade && dummyGrenade)
 			{
 				clone_Grenade = Instantiate(goGrenade, dummyGrenade.transform.position, dummyGrenade.transform.rotation) as GameObject;
@@ -338,6 +338,8 @@ using UnityScript.Lang;
 					}
 				}
 			}
+			if(dynamicGunFire == null)
+				return;
 			ParticleSystem[] allParticleSys = dynamicGunFire.GetComponentsInChildren<ParticleSystem>();
 			for(int a = 0 ; a < allParticleSys.Length ; a++)
 			{
