@@ -114,7 +114,7 @@ public class ModelWeaponAnimation : ModelWeapon {
             // 1.0, and the next clip waits the clip length times that speed.
             readySpeed = 1.3f-runRate;
             this.PlayReadySound();
-            soundLingth = readyClips[0].length * readySpeed;
+            soundLingth = readyClips.Length > 0 ? readyClips[0].length * readySpeed : 0;
             soundLingthCnt = 0;
         }
     }
