@@ -193,6 +193,7 @@ public class ModelWeaponGrenade : ModelWeaponBase {
                 {
                     Debug.LogError("goGunFire is Empty!");
                 }
+                return;
             }
         }
 
@@ -298,7 +299,7 @@ public class ModelWeaponGrenade : ModelWeaponBase {
                 {
                     gre.SetOnlyHitPlayer(false);
                 }
-                gre.setRemoveTime(bomb.lobTime);
+                if(bomb != null) gre.setRemoveTime(bomb.lobTime);
             }
         }
         
