@@ -85,7 +85,7 @@ public class StageCtlEnabled : MonoBehaviour
 			}
 			// Sections beyond a closed one can be re-activated once the camera passes
 			// openDistance. The arrays must match closeGO in length.
-			if(targetTF.localPosition.x < openDistance[i] && closeGO[i].active== false){
+			if(targetTF.localPosition.x < openDistance[i] && closeGO[i] && closeGO[i].active== false){
 				closeGO[i].SetActiveRecursively(true);
 			}
 		}
