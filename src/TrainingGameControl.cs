@@ -855,6 +855,7 @@ public class TrainingGameControl : GameControlBase
 			}
 		}
 		
+		rangeTargetKind = current_level_data[modeTrainingLevelDataIdx+1];
 		rangeTargetScript[rangeTargetKind].gameObject.SetActive(true);
 		
 		// Waves must be rebuilt before setRangeData and setNextWave, because both read
