@@ -185,6 +185,10 @@ public class EffectAmountManager : MonoBehaviour
 				(instance.objectArray[i]) = new UnityScript.Lang.Array ();
 			}
 		}
+		if ((instance.objectArray[_idx] == null))
+		{
+			(instance.objectArray[_idx]) = new UnityScript.Lang.Array ();
+		}
 		// A maximum of zero disables this slot; callers get null and must check for it.
 		if ( instance.maxAmounts[_idx] == 0) return null;
 		GameObject go = null;
