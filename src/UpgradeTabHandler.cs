@@ -113,7 +113,7 @@ public class UpgradeTabHandler : UnityEngine.MonoBehaviour
         if (init)
         {
             // On init the first tab with max_level > 0 becomes selected; if none qualifies
-            // tabIndex stays -1 and Tabs[-1] below throws.
+            // tabIndex stays -1 and no tab is clicked below.
             tabIndex = -1;
 
             int size = 0;
@@ -137,8 +137,11 @@ public class UpgradeTabHandler : UnityEngine.MonoBehaviour
         // Suppresses the select sound for the programmatic click, then re-enables it for user
         // clicks.
         isCanPlaySound = false;
-        OnClick(Tabs[tabIndex]);
-        upgradeInfo.OnClickItem(Tabs[tabIndex]);
+        if (tabIndex != -1)
+        {
+            OnClick(Tabs[tabIndex]);
+            upgradeInfo.OnClickItem(Tabs[tabIndex]);
+        }
         isCanPlaySound = true;
     }
 
