@@ -205,9 +205,8 @@ public class AI_ENEMY_LIFT : AI_ENEMY_BASE
 				{
 					attackHandler = true;
 					aiAnimation.fireLight();
-					// Integer Range(0, 1) always returns 0, so any chance above zero takes the
-					// direct damage branch.
-					if (temp_attack_action[3] > 0f && UnityEngine.Random.Range(0, 1) < temp_attack_action[3])
+					// A chance above zero takes the direct damage branch with that probability.
+					if (temp_attack_action[3] > 0f && UnityEngine.Random.Range(0f, 1f) < temp_attack_action[3])
 					{
 						applyDamage(hpScript.getWeaponDamage());
 					}
