@@ -1031,7 +1031,7 @@ public class AI_Base : MonoBehaviour {
 		transform.rotation = Quaternion.Slerp(transform.rotation,Quaternion.LookRotation(lookatVector),rotationSpeed * Time.deltaTime	);
 		transform.eulerAngles = new Vector3(0,transform.eulerAngles.y,0	);
 		Vector3 motion = default(Vector3);
-		float dotAngle = 0f;
+		float dotAngle = 1f;
 		if(is2DMove)
 		{
 			Vector3 transformDirection = transform.TransformDirection(Vector3.forward	);
@@ -1078,7 +1078,10 @@ public class AI_Base : MonoBehaviour {
 				transform.position = transform.position + (Physics.gravity) * Time.deltaTime	;
 			}
 		}
-		aiAnimation.SetSpeed(speed * dotAngle);
+		if(changeAction)
+		{
+			aiAnimation.SetSpeed(speed * dotAngle);
+		}
 		if(isDestination)
 		{
 			stopMove(targetPosition,is2DMove,changeAction);
