@@ -363,9 +363,12 @@ public class AudioAmountManager : MonoBehaviour
         {
             return;
         }
-        // Zero delay plays as a one-shot scaled by the master sound volume; a delayed play uses
-        // Play and ignores the master volume.
-        if(delaytime ==  AudioDelay.Zero){
+        // Zero delay plays as a one-shot scaled by the master sound volume, or, for a looping
+        // source, with Play at that volume; a delayed play uses Play and ignores the master volume.
+        if(delaytime ==  AudioDelay.Zero && go.loop){
+            go.volume = AudioAmountManager.instance.ManagerSoundVolume*go.volume;
+            go.Play();
+        }else if(delaytime ==  AudioDelay.Zero){
             go.PlayOneShot(clip,AudioAmountManager.instance.ManagerSoundVolume*go.volume);
 		}else{
             // The delay value is passed straight to Play as a sample count.
