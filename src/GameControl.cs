@@ -857,16 +857,16 @@ public class GameControl : GameControlBase
         // Waves that already hold a special NPC are skipped. An NPC whose WaveStart is after this
         // wave is swapped with a later legal entry first.
         for (int i = 0; i < current_level_data[(int)LevelData.LEVEL_DATA_COL.WAVE_COUNT]; i++) {
-            if (i < tempArray5.Length) {
+            if (tempArray5_idx < tempArray5.Length) {
                 tempArray = current_level_waves_id[i] as UnityScript.Lang.Array;
                 if (tempArray.length > 0)
                     continue;
-                //check-tempArray5[i]有無超過wavestart，有則重新排列
-                if (i < LevelData.getNpcWaveStart(current_level_data, tempArray5[i])) {
-                    tempArray5 = resetNpctoWave(tempArray5, i, current_level_data[(int)LevelData.LEVEL_DATA_COL.WAVE_COUNT]);
+                //check-tempArray5[tempArray5_idx]有無超過wavestart，有則重新排列
+                if (i < LevelData.getNpcWaveStart(current_level_data, tempArray5[tempArray5_idx])) {
+                    tempArray5 = resetNpctoWave(tempArray5, tempArray5_idx, current_level_data[(int)LevelData.LEVEL_DATA_COL.WAVE_COUNT]);
                 }
-                tempArray.Add(tempArray5[i]);
-                (usedModel[i] as int[])[tempArray5[i]] = 1;
+                tempArray.Add(tempArray5[tempArray5_idx]);
+                (usedModel[i] as int[])[tempArray5[tempArray5_idx]] = 1;
                 tempArray5_idx++;
             }
         }
