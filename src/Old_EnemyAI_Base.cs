@@ -65,11 +65,7 @@ public class Old_EnemyAI_Base
 		// still null here.
 		transform.LookAt (target);
 		
-		if (Debug.isDebugBuild)
-		{
-			// AI data is only loaded here in debug builds.
-			setAIData ();
-		}
+		setAIData ();
 	}
 	
 	public virtual void setAIData()
