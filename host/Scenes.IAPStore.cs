@@ -25,7 +25,9 @@ namespace Host
 			UICamera mainCamera = UIRoot("StoreRoot", out root);
 			mainCamera.GetComponent<Camera>().cullingMask = 1 << StoreLayer;
 			GameObject popUpCameraObj = Obj("PopUpCamera", root);
-			popUpCameraObj.AddComponent<Camera>().cullingMask = 1 << StorePopUpLayer;
+			Camera popUpView = popUpCameraObj.AddComponent<Camera>();
+			popUpView.cullingMask = 1 << StorePopUpLayer;
+			popUpView.orthographic = true;
 			UICamera popUpCamera = popUpCameraObj.AddComponent<UICamera>();
 			popUpCamera.enabled = false;
 
@@ -74,6 +76,8 @@ namespace Host
 			popUp.AddComponent<UIPanel>();
 			store.purchaseConfirmPage = popUp;
 			store.gui_purchaseConfirm_bg = Sprite(popUp.transform, "Background", "iap_confirm_bg");
+			// The background fills the middle of the screen (the orthographic view is 15 x 10 units).
+			store.gui_purchaseConfirm_bg.transform.localScale = new Vector3(6f, 4f, 1f);
 			store.gui_purchaseConfirm_Coin = Label(popUp.transform, "Coin");
 			store.gui_purchaseConfirm_Cash = Label(popUp.transform, "Cash");
 			Button(popUp.transform, "OK", panel, "OnButtonPurchaseConfirmOK");

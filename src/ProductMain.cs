@@ -177,7 +177,7 @@ public class ProductMain : MonoBehaviour {
  
         // While the popup is open, a touch that begins outside dragSection and then ends or
         // cancels closes the popup. Returning early keeps the back check from running on the same
-        // frame. dragSection is never assigned here, so it stays an empty Rect.
+        // frame. dragSection is the popup's background, set when the popup opens.
         if (isPurchaseConfirm) {
             int fingerCount = Input.touchCount;
             if (fingerCount == 0) {
@@ -468,6 +468,12 @@ public class ProductMain : MonoBehaviour {
         }
 
         purchaseConfirmPage.SetActive(_show);
+        if (_show) {
+            // The popup's background on screen: a touch that begins inside it keeps the popup open.
+            Bounds bg = NGUIMath.CalculateAbsoluteWidgetBounds(gui_purchaseConfirm_bg.cachedTransform);
+            Vector3 bgMin = uiCamera_PopUp.camera.WorldToScreenPoint(bg.min), bgMax = uiCamera_PopUp.camera.WorldToScreenPoint(bg.max);
+            dragSection = new Rect(bgMin.x, bgMin.y, bgMax.x - bgMin.x, bgMax.y - bgMin.y);
+        }
         uiCamera_Main.enabled  = !_show;
         uiCamera_PopUp.enabled = _show;
 

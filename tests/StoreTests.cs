@@ -60,12 +60,13 @@ namespace Tests
 				"touch 100 100", "release", "wait 2", "click MenuRoot/MainPanel/IAPStore", "wait 1",
 				"click StoreRoot/MainPanel/Products/COIN_PACK4", "click StoreRoot/MainPanel/Buy", "wait 2", "show",
 				"click StoreRoot/MainPanel/Products/CASH_PACK2", "click StoreRoot/MainPanel/Buy", "show",
-				"click StoreRoot/MainPanel/Back", "click StoreRoot/MainPanel/Products/VIP", "click StoreRoot/PurchaseConfirm/OK", "wait 1", "show",
+				"touch 480 320", "release", "click StoreRoot/MainPanel/Back", "click StoreRoot/MainPanel/Products/VIP", "click StoreRoot/PurchaseConfirm/OK", "wait 1", "show",
 				"click StoreRoot/MainPanel/Restore", "wait 2", "prefs");
 			string[] screens = output.Split("scene: ");
 			Assert.Contains("label StoreRoot/MainPanel/Coin: 1510\n", screens[1]);
 			Assert.Contains("label StoreRoot/PurchaseConfirm/Cash: 600,000\n", screens[2]);
-			// While the pop-up is open the store behind it takes no clicks.
+			// While the pop-up is open the store behind it takes no clicks, and a touch on the pop-up
+			// leaves it open.
 			Assert.Contains("not clickable: StoreRoot/MainPanel/Back", output);
 			Assert.Contains("not clickable: StoreRoot/MainPanel/Products/VIP", output);
 			Assert.Contains("label StoreRoot/MainPanel/Cash: 602000\n", screens[3]);
